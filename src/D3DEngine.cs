@@ -22,7 +22,7 @@ namespace _DEditor2
         private IndexBuffer[] ib;
         private bool tex = false;
         private Mesh skyboxmesh;
-        private Material[] skyboxmaterials;
+        private Microsoft.DirectX.Direct3D.Material[] skyboxmaterials;
         private Texture[] skyboxtextures;
         private Texture[] textures;
         private int cx, cy, cz;
@@ -98,7 +98,7 @@ namespace _DEditor2
 
             if ((tmp != null) && (tmp.Length > 0))
             {
-                meshmaterials = new Material[tmp.Length];
+                meshmaterials = new Microsoft.DirectX.Direct3D.Material[tmp.Length];
                 meshtextures = new Texture[tmp.Length];
 
                 for (int i = 0; i < tmp.Length; i++)
@@ -125,7 +125,7 @@ namespace _DEditor2
             meshradius = Geometry.ComputeBoundingSphere(vStm, mesh.NumberVertices, mesh.VertexFormat, out center) * scaling;
         }
 
-        private void DrawMesh(Mesh mesh, Material[] meshmaterials, Texture[] meshtextures)
+        private void DrawMesh(Mesh mesh, Microsoft.DirectX.Direct3D.Material[] meshmaterials, Texture[] meshtextures)
         {
             // Material i and texture i belong to subset i, so both arrays must be at least as long
             // as the mesh's subset count.
@@ -166,9 +166,9 @@ namespace _DEditor2
 
                     // Indices are positions in the global point list, not in the object. Every
                     // object's index buffer therefore refers to the one shared vertex buffer.
-                    p1 = (short)parent.getEngine().getPointPos(parent.getEngine().getObject(j).getFaces()[i], 1);
-                    p2 = (short)parent.getEngine().getPointPos(parent.getEngine().getObject(j).getFaces()[i], 2);
-                    p3 = (short)parent.getEngine().getPointPos(parent.getEngine().getObject(j).getFaces()[i], 3);
+                    p1 = (short)parent.getEngine().getPointPos(parent.getEngine().getObject(j).getFace(i), 1);
+                    p2 = (short)parent.getEngine().getPointPos(parent.getEngine().getObject(j).getFace(i), 2);
+                    p3 = (short)parent.getEngine().getPointPos(parent.getEngine().getObject(j).getFace(i), 3);
 
                     indices[ind] = p1;
                     indices[ind + 1] = p2;
@@ -242,7 +242,7 @@ namespace _DEditor2
 
             // One Material value is reused. Its colours are overwritten for each object before
             // being assigned to the device.
-            Material mtrl = new Material();
+            Microsoft.DirectX.Direct3D.Material mtrl = new Microsoft.DirectX.Direct3D.Material();
 
             for (int s = 0; s < parent.getEngine().CountObjects(); s++)
             {
@@ -361,7 +361,7 @@ namespace _DEditor2
         {
             device.Lights[l].Position = v;
         }
-        public Light getLight(int l)
+        public Microsoft.DirectX.Direct3D.Light getLight(int l)
         {
             return device.Lights[l];
         }

@@ -33,7 +33,7 @@ namespace _DEditor2
             vertexNormals = new ArrayList();
             graph = window.CreateGraphics();
             graph.SmoothingMode = SmoothingMode.Default;
-            graph.Clear(Color.Black);
+            graph.FillRectangle(Brushes.Black, 0, 0, window.Width, window.Height);
             angleX = angleY = angleZ = 0;
             view = 1000;
             scale = 20;
@@ -984,7 +984,7 @@ namespace _DEditor2
             points.Clear();
             faces.Clear();
             obj.Clear();
-            graph.Clear(Color.Black);
+            graph.FillRectangle(Brushes.Black, 0, 0, window.Width, window.Height);
         }
 
         public void setActObject(int v)

@@ -1,0 +1,62 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+namespace _DEditor2
+{
+    /// <summary>
+    /// Draws the gradient backgrounds of the work panel, the panels and the strip items.
+    /// </summary>
+    public class GUIUtils
+    {
+        /// <summary>
+        /// Gives the control a background image running from the first colour at the top to the second at the bottom.
+        /// </summary>
+        public void ColorControl(Control ctrl, Color from, Color to)
+        {
+            if (ctrl.Width > 0 && ctrl.Height > 0)
+                ctrl.BackgroundImage = Gradient(ctrl.Width, ctrl.Height, ctrl.Height, from, to, LinearGradientMode.Vertical);
+        }
+
+        /// <summary>
+        /// Draws the speed bar: percent of the item's width filled with the gradient, paler while not focused.
+        /// </summary>
+        public void ColorToolStripItem(ToolStripItem item, Color from, Color to, int percent, bool focus)
+        {
+            int alpha = focus ? 255 : 128;
+            int filled = Math.Max(Math.Min(item.Width * percent / 100, item.Width), 0);
+            item.BackgroundImage = Gradient(item.Width, item.Height, filled,
+                Color.FromArgb(alpha, from), Color.FromArgb(alpha, to), LinearGradientMode.Horizontal);
+        }
+
+        /// <summary>
+        /// Draws the hover highlight of a strip label: the gradient inside a border of the third colour.
+        /// </summary>
+        public void ColorToolStripItem(ToolStripLabel item, Color from, Color to, Color border)
+        {
+            Bitmap image = Gradient(item.Width, item.Height, item.Width, from, to, LinearGradientMode.Horizontal);
+            using (Graphics g = Graphics.FromImage(image))
+            using (Pen pen = new Pen(border))
+                g.DrawRectangle(pen, 0, 0, item.Width - 1, item.Height - 1);
+            item.BackgroundImage = image;
+        }
+
+        /// <summary>
+        /// A width x height image whose first extent pixels (along the gradient's direction) hold the gradient.
+        /// </summary>
+        private Bitmap Gradient(int width, int height, int extent, Color from, Color to, LinearGradientMode mode)
+        {
+            Bitmap image = new Bitmap(Math.Max(width, 1), Math.Max(height, 1));
+            if (extent > 0)
+            {
+                Rectangle area = mode == LinearGradientMode.Vertical
+                    ? new Rectangle(0, 0, image.Width, extent) : new Rectangle(0, 0, extent, image.Height);
+                using (Graphics g = Graphics.FromImage(image))
+                using (LinearGradientBrush brush = new LinearGradientBrush(area, from, to, mode))
+                    g.FillRectangle(brush, area);
+            }
+            return image;
+        }
+    }
+}
