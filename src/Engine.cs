@@ -125,9 +125,9 @@ namespace _DEditor2
                     {
                         // Vertex normals are indexed by point index, so calculateVertexNormals
                         // must have run this frame, and it only runs when phongshader is set.
-                        clr1 = shader.blinnPhongModel((Pnt)vertexNormals[getPointPos(j, 1)], math.subtractVectors(eye.getPosition(), pntA), math.subtractVectors(shader.getLight(0).getPosition(), pntA));
-                        clr2 = shader.blinnPhongModel((Pnt)vertexNormals[getPointPos(j, 2)], math.subtractVectors(eye.getPosition(), pntB), math.subtractVectors(shader.getLight(0).getPosition(), pntB));
-                        clr3 = shader.blinnPhongModel((Pnt)vertexNormals[getPointPos(j, 3)], math.subtractVectors(eye.getPosition(), pntC), math.subtractVectors(shader.getLight(0).getPosition(), pntC));
+                        clr1 = shader.blinnPhongModel((Pnt)vertexNormals[getPointPos(((Objects)obj[i]).getFace(j), 1)], math.subtractVectors(eye.getPosition(), pntA), math.subtractVectors(shader.getLight(0).getPosition(), pntA));
+                        clr2 = shader.blinnPhongModel((Pnt)vertexNormals[getPointPos(((Objects)obj[i]).getFace(j), 2)], math.subtractVectors(eye.getPosition(), pntB), math.subtractVectors(shader.getLight(0).getPosition(), pntB));
+                        clr3 = shader.blinnPhongModel((Pnt)vertexNormals[getPointPos(((Objects)obj[i]).getFace(j), 3)], math.subtractVectors(eye.getPosition(), pntC), math.subtractVectors(shader.getLight(0).getPosition(), pntC));
                     }
 
                     // The view vector is taken from vertex A only, so a face counts as
@@ -153,9 +153,9 @@ namespace _DEditor2
                     }
                     // numPoint is compared with global point indices, so a marker appears once for
                     // every visible or hidden face that uses that point.
-                    if (numPoint == getPointPos(j, 1)) drawPoint(pnt2dA, Color.Green);
-                    if (numPoint == getPointPos(j, 2)) drawPoint(pnt2dB, Color.Green);
-                    if (numPoint == getPointPos(j, 3)) drawPoint(pnt2dC, Color.Green);
+                    if (numPoint == getPointPos(((Objects)obj[i]).getFace(j), 1)) drawPoint(pnt2dA, Color.Green);
+                    if (numPoint == getPointPos(((Objects)obj[i]).getFace(j), 2)) drawPoint(pnt2dB, Color.Green);
+                    if (numPoint == getPointPos(((Objects)obj[i]).getFace(j), 3)) drawPoint(pnt2dC, Color.Green);
 
                     if (renderAll)
                     {

@@ -76,6 +76,7 @@ namespace _DEditor2
                 FocusedCtrl = UserCtrl;
                 FocusedCtrl.BringToFront();
                 DriveCounter = 0;
+                TimDriveCtrls.Enabled = true;
             }
         }
 

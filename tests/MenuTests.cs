@@ -1,0 +1,171 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace _DEditor2.Tests
+{
+    public class MenuTests : FormDriver
+    {
+        private const string ReadError = "Read error: unknown file format or version conflict";
+
+        /// <summary>Every point, face and object of the scene, with colours and texture paths, as text.</summary>
+        private string Scene()
+        {
+            StringBuilder text = new StringBuilder();
+            for (short i = 0; i < En.getNumPoints(); i++)
+                text.AppendFormat("p {0} {1} {2}\n", En.getPoint(i).getX(), En.getPoint(i).getY(), En.getPoint(i).getZ());
+            for (short i = 0; i < En.getNumFaces(); i++)
+                text.AppendFormat("f {0} {1} {2}\n", En.getFace(i).getA(), En.getFace(i).getB(), En.getFace(i).getC());
+            for (int i = 0; i < En.CountObjects(); i++)
+            {
+                Objects o = En.getObject(i);
+                Material m = o.getMaterial();
+                text.AppendFormat("o {0} {1}-{2} {3} {4} {5} {6}\n", string.Join(",", o.getFaces().Cast<int>()), o.getPStart(), o.getPEnd(),
+                    m.getAmbient().ToArgb(), m.getDiffuse().ToArgb(), m.getSpecular().ToArgb(), m.getTexture());
+            }
+            return text.ToString();
+        }
+
+        [Fact]
+        public void NeuEmptiesTheScene()
+        {
+            new Primitives(En).CreateCube();
+            Click("MnuFileNew");
+            Assert.Equal(0, En.getNumPoints());
+            Assert.Equal(0, En.getNumFaces());
+            Assert.Equal(0, En.CountObjects());
+        }
+
+        [Fact]
+        public void SavedSceneOpensAsTheSameScene()
+        {
+            new Primitives(En).CreateCube();
+            En.LoadLandscape(1);
+            En.getObject(1).setMaterial(new Material(Color.FromArgb(10, 20, 30), Color.Olive, Color.FromArgb(128, 1, 2, 3), "/tmp/gras.png"));
+            string saved = Scene();
+            string file = Path.Combine(Dir, "szene.3de");
+
+            WithDialogs(() => Click("MnuFileSaveAs"), ChooseFile(file));
+            Click("MnuFileNew");
+            Assert.Equal(new[] { "Open" }, WithDialogs(() => Click("MnuFileOpen"), ChooseFile(file)));
+
+            Assert.Equal(saved, Scene());
+            Assert.Equal(2, En.CountObjects());
+        }
+
+        [Fact]
+        public void OpenSaysReadErrorForAFileThatIsNot3deAndForACancelledDialog()
+        {
+            string text = Path.Combine(Dir, "mesh.txt");
+            File.WriteAllText(text, "v 0 0 0\nf 0 0 0\n");
+
+            Assert.Equal(new[] { "Open", ReadError }, WithDialogs(() => Click("MnuFileOpen"), Cancel, Accept));
+            Assert.Equal(new[] { "Open", ReadError }, WithDialogs(() => Click("MnuFileOpen"), ChooseFile(text), Accept));
+            Assert.True(Form.Visible);
+        }
+
+        [Fact]
+        public void AddObjectReadsATextMeshAndDrawsIt()
+        {
+            string mesh = Path.Combine(Dir, "tetra.txt");
+            File.WriteAllText(mesh, "v 0 0 0\nv 5 0 0\nv 0 5 0\nv 0 0 5\nf 0 1 2\nf 0 1 3\nf 0 2 3\nf 1 2 3\n");
+
+            // A cancelled dialog leaves a file name that does not exist: nothing is read and nothing is said.
+            Assert.Equal(new[] { "Open" }, WithDialogs(() => Click("MnuAddObj"), Cancel));
+            Assert.Equal(new[] { "Open", "Mesh eingelesen" }, WithDialogs(() => Click("MnuAddObj"), ChooseFile(mesh), Accept));
+
+            Assert.Equal(4, En.getNumPoints());
+            Assert.Equal(5.0, En.getPoint(3).getZ());
+            Assert.Equal(new[] { 1, 2, 3 }, new[] { En.getFace(3).getA(), En.getFace(3).getB(), En.getFace(3).getC() });
+            Assert.Equal(new[] { 0, 1, 2, 3 }, En.getObject(En.CountObjects() - 1).getFaces().Cast<int>());
+            Assert.True(Pixels(Get<Bitmap>(En, "BackBuffer2")) > 0);
+            Assert.False(En.LoadMeshFromFile(Path.Combine(Dir, "fehlt.txt")));
+        }
+
+        [Fact]
+        public void CSEngineShadersAreOneRadioGroupAndAxisAndNormalsToggle()
+        {
+            string[] items = { "wireframeToolStripMenuItem", "flatshaderToolStripMenuItem", "gouraudPhongToolStripMenuItem" };
+            string[] flags = { "wireframe", "flatshader", "phongshader" };
+            foreach (string chosen in new[] { items[1], items[2], items[0] })
+            {
+                Click(chosen);
+                for (int i = 0; i < 3; i++)
+                {
+                    Assert.Equal(items[i] == chosen, Get<ToolStripMenuItem>(Form, items[i]).Checked);
+                    Assert.Equal(items[i] == chosen, Get<bool>(En, flags[i]));
+                }
+            }
+
+            foreach (string[] toggle in new[] { new[] { "xyzAxisToolStripMenuItem", "showaxis" }, new[] { "faceNormalsToolStripMenuItem", "shownormals" } })
+            {
+                Click(toggle[0]);
+                Assert.True(Get<ToolStripMenuItem>(Form, toggle[0]).Checked);
+                Assert.True(Get<bool>(En, toggle[1]));
+                Click(toggle[0]);
+                Assert.False(Get<ToolStripMenuItem>(Form, toggle[0]).Checked);
+                Assert.False(Get<bool>(En, toggle[1]));
+            }
+        }
+
+        [Fact]
+        public void PlayTurnsAboutZAtTheChosenSpeedAndStopHalts()
+        {
+            new Primitives(En).CreateCube();
+            typeof(MainForm).GetMethod("ToolStrPrgBar_MouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(Form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 30, 5, 0) });
+            Assert.Equal("30%", Get<ToolStripItem>(Form, "ToolStrPrgBar").Text);
+
+            Click("ToolStrPlay");
+            Timer rotation = Get<Timer>(Form, "rotationTimer");
+            Assert.True(rotation.Enabled);
+            Assert.Equal(30, rotation.Interval);
+            WaitFor(() => En.getAngleZ() >= 0.2);
+            Click("ToolStrStop");
+            Assert.False(rotation.Enabled);
+            double angle = En.getAngleZ();
+            Assert.Equal(0, angle * 10 - System.Math.Round(angle * 10), 6);
+            for (int i = 0; i < 20; i++)
+                Application.DoEvents();
+            Assert.Equal(angle, En.getAngleZ());
+        }
+
+        [Fact]
+        public void LeftStripLabelsSlideTheirPanelIn()
+        {
+            Panel work = Get<Panel>(Form, "MainWorkPanel");
+            Timer slide = Get<Timer>(Form, "TimDriveCtrls");
+            UserControl objects = Get<UserControl>(Form, "FrameObj"), textur = Get<UserControl>(Form, "FrameTex");
+
+            Click("ToolStrTex");
+            Assert.Equal(0, work.Controls.GetChildIndex(textur));
+            WaitFor(() => !slide.Enabled);
+            Assert.Equal(-224, objects.Left);
+
+            Click("ToolStrObj");
+            Assert.Equal(0, work.Controls.GetChildIndex(objects));
+            WaitFor(() => objects.Left > -224 && objects.Left < 0);
+            WaitFor(() => !slide.Enabled);
+            Assert.Equal(new[] { 0, -224 }, new[] { objects.Left, textur.Left });
+
+            Click("ToolStrAni");
+            Assert.Equal(0, work.Controls.GetChildIndex(Get<UserControl>(Form, "FrameAni")));
+        }
+
+        [Fact]
+        public void MarkedPointOfALaterObjectIsDrawnAtItsOwnFaces()
+        {
+            Primitives shapes = new Primitives(En);
+            shapes.CreateCube();
+            shapes.CreateWall();
+            En.setActObject(2);
+            En.setPointToShow(9);
+            Form.renderScene();
+            Assert.True(Pixels(Get<Bitmap>(En, "BackBuffer"), Color.Red) > 0);
+        }
+    }
+}
