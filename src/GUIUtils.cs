@@ -6,7 +6,8 @@ using System.Windows.Forms;
 namespace _DEditor2
 {
     /// <summary>
-    /// Draws the gradient backgrounds of the work panel, the panels and the strip items.
+    /// Draws the gradient backgrounds of the work panel, the panels and the strip items, and builds the panels'
+    /// buttons and number fields.
     /// </summary>
     public class GUIUtils
     {
@@ -57,6 +58,35 @@ namespace _DEditor2
                     g.FillRectangle(brush, area);
             }
             return image;
+        }
+
+        public void AddButton(Control owner, string text, int top, EventHandler click)
+        {
+            Button button = new Button();
+            button.Text = text;
+            button.SetBounds(10, top, 200, 24);
+            button.Click += click;
+            owner.Controls.Add(button);
+        }
+
+        /// <summary>
+        /// Adds a labelled number field; its ValueChanged handler is left to the caller, so that setting the start
+        /// value here calls nothing.
+        /// </summary>
+        public NumericUpDown AddNumber(Control owner, string text, int top, int min, int max, int value)
+        {
+            Label label = new Label();
+            label.Text = text;
+            label.BackColor = Color.Transparent;
+            label.SetBounds(10, top + 3, 124, 20);
+            owner.Controls.Add(label);
+            NumericUpDown number = new NumericUpDown();
+            number.Minimum = min;
+            number.Maximum = max;
+            number.Value = value;
+            number.SetBounds(138, top, 72, 24);
+            owner.Controls.Add(number);
+            return number;
         }
     }
 }
