@@ -991,5 +991,10 @@ namespace _DEditor2
         {
             actobject = v;
         }
+
+        public int getActObject()
+        {
+            return actobject;
+        }
     }
 }
