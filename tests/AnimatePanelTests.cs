@@ -1,0 +1,39 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Microsoft.DirectX.Direct3D;
+using Xunit;
+
+namespace _DEditor2.Tests
+{
+    public class AnimatePanelTests : FormDriver
+    {
+        [Fact]
+        public void AngleFieldsTurnTheSceneOfTheActiveRenderer()
+        {
+            UserControl panel = Get<UserControl>(Form, "FrameAni");
+            ClickButton(Get<UserControl>(Form, "FrameObj"), "Würfel");
+            Bitmap before = (Bitmap)Get<Bitmap>(En, "BackBuffer").Clone();
+
+            Get<NumericUpDown>(panel, "NumAngleX").Value = 90;
+
+            Assert.Equal(Math.PI / 2, En.getAngleX(), 9);
+            Assert.Equal(0, En.getAngleZ());
+            Bitmap after = Get<Bitmap>(En, "BackBuffer");
+            bool changed = false;
+            for (int x = 0; x < after.Width && !changed; x++)
+                for (int y = 0; y < after.Height && !changed; y++)
+                    changed = before.GetPixel(x, y) != after.GetPixel(x, y);
+            Assert.True(changed);
+
+            Click("direct3DToolStripMenuItem");
+            Get<NumericUpDown>(panel, "NumAngleX").Value = -30;
+
+            D3DEngine d3d = Form.getD3DEngine();
+            Assert.Equal(-Math.PI / 6, d3d.getAngleX(), 5);
+            Assert.Equal(Math.PI / 2, En.getAngleX(), 9);
+            Microsoft.DirectX.Matrix world = Get<Device>(d3d, "device").Transform.World;
+            Assert.Equal(new[] { 1f, (float)Math.Cos(-Math.PI / 6), (float)Math.Sin(-Math.PI / 6) }, new[] { world.M11, world.M22, world.M23 });
+        }
+    }
+}
