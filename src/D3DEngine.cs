@@ -175,7 +175,7 @@ namespace _DEditor2
                     indices[ind + 2] = p3;
 
                     Math3D math = new Math3D();
-                    Pnt n = math.crossProduct(math.subtractVectors(parent.getEngine().getPointFromFace(i, 1), parent.getEngine().getPointFromFace(i, 2)), math.subtractVectors(parent.getEngine().getPointFromFace(i, 1), parent.getEngine().getPointFromFace(i, 3)));
+                    Pnt n = math.crossProduct(math.subtractVectors(parent.getEngine().getPointFromFace(parent.getEngine().getObject(j).getFace(i), 1), parent.getEngine().getPointFromFace(parent.getEngine().getObject(j).getFace(i), 2)), math.subtractVectors(parent.getEngine().getPointFromFace(parent.getEngine().getObject(j).getFace(i), 1), parent.getEngine().getPointFromFace(parent.getEngine().getObject(j).getFace(i), 3)));
                     n = math.normalize(n);
 
                     // Texture coordinates alternate by face parity. Even faces get

@@ -119,6 +119,7 @@ namespace _DEditor2
                 d3d.setWireframe(true);
                 wireframeToolStripMenuItem1.CheckState = CheckState.Checked;
                 gouraudToolStripMenuItem.CheckState = CheckState.Unchecked;
+                textureToolStripMenuItem.CheckState = CheckState.Unchecked;
                 d3d.update3DWindow();
             }
         }
