@@ -176,7 +176,6 @@ namespace Microsoft.DirectX.Direct3D
 
     public class Device : IDisposable
     {
-        public readonly Control Window;
         public readonly RenderStates RenderState = new RenderStates();
         public readonly Transforms Transform = new Transforms();
         public readonly Lights Lights = new Lights();
@@ -187,12 +186,10 @@ namespace Microsoft.DirectX.Direct3D
         public readonly Dictionary<int, Texture> Textures = new Dictionary<int, Texture>();
         /// <summary>The draw calls of the scene begun last.</summary>
         public readonly List<DrawCall> DrawCalls = new List<DrawCall>();
-        public int PresentCount;
         public bool Disposed;
 
         public Device(int adapter, DeviceType deviceType, Control renderWindow, CreateFlags behaviorFlags, PresentParameters presentationParameters)
         {
-            Window = renderWindow;
         }
 
         public void SetStreamSource(int streamNumber, VertexBuffer streamData, int offsetInBytes)
@@ -228,7 +225,6 @@ namespace Microsoft.DirectX.Direct3D
 
         public void Present()
         {
-            PresentCount++;
         }
 
         public void Dispose()

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using _DEditor2;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
