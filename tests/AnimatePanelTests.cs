@@ -20,11 +20,7 @@ namespace _DEditor2.Tests
             Assert.Equal(Math.PI / 2, En.getAngleX(), 9);
             Assert.Equal(0, En.getAngleZ());
             Bitmap after = Get<Bitmap>(En, "BackBuffer");
-            bool changed = false;
-            for (int x = 0; x < after.Width && !changed; x++)
-                for (int y = 0; y < after.Height && !changed; y++)
-                    changed = before.GetPixel(x, y) != after.GetPixel(x, y);
-            Assert.True(changed);
+            Assert.NotEmpty(Pixels(after, (place, colour) => before.GetPixel(place.X, place.Y) != colour));
 
             Click("direct3DToolStripMenuItem");
             Get<NumericUpDown>(panel, "NumAngleX").Value = -30;

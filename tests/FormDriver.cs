@@ -131,18 +131,25 @@ namespace _DEditor2.Tests
             return owner.Controls.OfType<Button>().First(b => b.Text == text);
         }
 
-        /// <summary>The pixels of a view's back buffer that have the colour (or any colour but black, when null).</summary>
-        protected static int Pixels(Bitmap image, Color? colour = null)
+        /// <summary>The pixels of a view's back buffer whose place and colour match.</summary>
+        protected static List<Point> Pixels(Bitmap image, Func<Point, Color, bool> match)
         {
-            int count = 0;
+            List<Point> found = new List<Point>();
             for (int x = 0; x < image.Width; x++)
                 for (int y = 0; y < image.Height; y++)
-                {
-                    int argb = image.GetPixel(x, y).ToArgb();
-                    if (colour.HasValue ? argb == colour.Value.ToArgb() : argb != Color.Black.ToArgb())
-                        count++;
-                }
-            return count;
+                    if (match(new Point(x, y), image.GetPixel(x, y)))
+                        found.Add(new Point(x, y));
+            return found;
+        }
+
+        protected static bool NotBlack(Point place, Color colour)
+        {
+            return colour.ToArgb() != Color.Black.ToArgb();
+        }
+
+        protected static bool Red(Point place, Color colour)
+        {
+            return colour.ToArgb() == Color.Red.ToArgb();
         }
     }
 }

@@ -82,7 +82,7 @@ namespace _DEditor2.Tests
             Assert.Equal(5.0, En.getPoint(3).getZ());
             Assert.Equal(new[] { 1, 2, 3 }, new[] { En.getFace(3).getA(), En.getFace(3).getB(), En.getFace(3).getC() });
             Assert.Equal(new[] { 0, 1, 2, 3 }, En.getObject(En.CountObjects() - 1).getFaces().Cast<int>());
-            Assert.True(Pixels(Get<Bitmap>(En, "BackBuffer2")) > 0);
+            Assert.NotEmpty(Pixels(Get<Bitmap>(En, "BackBuffer2"), NotBlack));
             Assert.False(En.LoadMeshFromFile(Path.Combine(Dir, "fehlt.txt")));
         }
 
@@ -165,7 +165,7 @@ namespace _DEditor2.Tests
             En.setActObject(2);
             En.setPointToShow(9);
             Form.renderScene();
-            Assert.True(Pixels(Get<Bitmap>(En, "BackBuffer"), Color.Red) > 0);
+            Assert.NotEmpty(Pixels(Get<Bitmap>(En, "BackBuffer"), Red));
         }
     }
 }

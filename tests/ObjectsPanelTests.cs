@@ -34,7 +34,7 @@ namespace _DEditor2.Tests
                 Assert.Equal(new[] { points, points + (int)shape[1] }, new[] { En.getObject(objects).getPStart(), En.getObject(objects).getPEnd() });
             }
             foreach (string buffer in new[] { "BackBuffer", "BackBuffer1", "BackBuffer2" })
-                Assert.True(Pixels(Get<Bitmap>(En, buffer)) > 0, buffer);
+                Assert.True(Pixels(Get<Bitmap>(En, buffer), NotBlack).Count > 0, buffer);
         }
 
         [Fact]
@@ -50,13 +50,7 @@ namespace _DEditor2.Tests
         /// <summary>The red pixels of the 3D view.</summary>
         private List<Point> RedOutline()
         {
-            Bitmap view = Get<Bitmap>(En, "BackBuffer");
-            List<Point> red = new List<Point>();
-            for (int x = 0; x < view.Width; x++)
-                for (int y = 0; y < view.Height; y++)
-                    if (view.GetPixel(x, y).ToArgb() == Color.Red.ToArgb())
-                        red.Add(new Point(x, y));
-            return red;
+            return Pixels(Get<Bitmap>(En, "BackBuffer"), Red);
         }
 
         [Fact]

@@ -22,7 +22,7 @@ namespace _DEditor2.Tests
             Assert.Same(expected[1], Get<Form>(En, "windowSide"));
             Assert.Same(expected[2], Get<Form>(En, "windowOver"));
             foreach (string buffer in new[] { "BackBuffer", "BackBuffer1", "BackBuffer2" })
-                Assert.True(Pixels(Get<Bitmap>(En, buffer)) > 0, buffer);
+                Assert.True(Pixels(Get<Bitmap>(En, buffer), NotBlack).Count > 0, buffer);
         }
     }
 }

@@ -34,7 +34,6 @@ namespace _DEditor2.Tests
             TwoShapesSecondActive();
             Click("flatshaderToolStripMenuItem");
             Bitmap view = Get<Bitmap>(En, "BackBuffer");
-            bool greenShown = false;
 
             PickColour("Ambient...", Color.FromArgb(0, 200, 0));
             PickColour("Diffuse...", Color.FromArgb(1, 2, 3));
@@ -46,13 +45,7 @@ namespace _DEditor2.Tests
             Assert.Equal(new[] { Color.FromArgb(0, 200, 0), Color.FromArgb(1, 2, 3), Color.FromArgb(4, 5, 6) },
                 new[] { pyramid.getAmbient(), pyramid.getDiffuse(), pyramid.getSpecular() });
             Assert.Equal(Color.Blue, cube.getAmbient());
-            for (int x = 0; x < view.Width && !greenShown; x++)
-                for (int y = 0; y < view.Height; y++)
-                {
-                    Color c = view.GetPixel(x, y);
-                    greenShown |= c.R == 0 && c.B == 0 && c.G > 0;
-                }
-            Assert.True(greenShown);
+            Assert.NotEmpty(Pixels(view, (place, colour) => colour.R == 0 && colour.B == 0 && colour.G > 0));
         }
 
         [Fact]
