@@ -618,10 +618,8 @@ namespace _DEditor2
         }
         public bool LoadMeshFromFile(string file)
         {
-            // Loading clears all points and faces but keeps earlier objects, whose face indices
-            // then refer to the new data.
-            points.Clear();
-            faces.Clear();
+            // The file's points are appended after those already in the scene.
+            int first = points.Count;
             createNewObject();
             getObject(obj.Count - 1).setPStart(points.Count);
             try
@@ -686,17 +684,16 @@ namespace _DEditor2
                                     switch (schalter)
                                     {
                                         case 0:
-                                            // Face indices are stored as given in the file;
-                                            // getPointFromFace uses them as zero-based positions
-                                            // in the point list.
-                                            f.setA(int.Parse(text));
+                                            // Face indices are zero-based within the file and
+                                            // are offset by the new object's first point.
+                                            f.setA(first + int.Parse(text));
                                             break;
                                         case 1:
-                                            f.setB(int.Parse(text));
+                                            f.setB(first + int.Parse(text));
                                             break;
                                         case 2:
                                             text += x[x.Length - 1];
-                                            f.setC(int.Parse(text));
+                                            f.setC(first + int.Parse(text));
                                             faces.Add(f);
                                             getObject(obj.Count - 1).addFace(faces.Count - 1);
                                             schalter = -1;

@@ -72,16 +72,21 @@ namespace _DEditor2.Tests
         public void AddObjectReadsATextMeshAndDrawsIt()
         {
             string mesh = Path.Combine(Dir, "tetra.txt");
-            File.WriteAllText(mesh, "v 0 0 0\nv 5 0 0\nv 0 5 0\nv 0 0 5\nf 0 1 2\nf 0 1 3\nf 0 2 3\nf 1 2 3\n");
+            File.WriteAllText(mesh, "v 0 0 0\nv 8 0 0\nv 0 8 0\nv 0 0 8\nf 0 1 2\nf 0 2 3\nf 0 3 1\nf 1 3 2\n");
+            new Primitives(En).CreateCube();
+            string cube = Scene();
 
             // A cancelled dialog leaves a file name that does not exist: nothing is read and nothing is said.
             Assert.Equal(new[] { "Open" }, WithDialogs(() => Click("MnuAddObj"), Cancel));
             Assert.Equal(new[] { "Open", "Mesh eingelesen" }, WithDialogs(() => Click("MnuAddObj"), ChooseFile(mesh), Accept));
 
-            Assert.Equal(4, En.getNumPoints());
-            Assert.Equal(5.0, En.getPoint(3).getZ());
-            Assert.Equal(new[] { 1, 2, 3 }, new[] { En.getFace(3).getA(), En.getFace(3).getB(), En.getFace(3).getC() });
-            Assert.Equal(new[] { 0, 1, 2, 3 }, En.getObject(En.CountObjects() - 1).getFaces().Cast<int>());
+            Assert.Subset(new HashSet<string>(Scene().Split('\n')), new HashSet<string>(cube.Split('\n')));
+            Assert.Equal(12, En.getNumPoints());
+            Assert.Equal(8.0, En.getPoint(11).getZ());
+            Objects added = En.getObject(En.CountObjects() - 1);
+            Assert.Equal(new[] { 8, 12 }, new[] { added.getPStart(), added.getPEnd() });
+            Face last = En.getFace((short)(int)added.getFaces()[3]);
+            Assert.Equal(new[] { 9, 11, 10 }, new[] { last.getA(), last.getB(), last.getC() });
             Assert.NotEmpty(Pixels(Get<Bitmap>(En, "BackBuffer2"), NotBlack));
             Assert.False(En.LoadMeshFromFile(Path.Combine(Dir, "fehlt.txt")));
         }
