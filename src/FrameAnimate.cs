@@ -15,10 +15,7 @@ namespace _DEditor2
         public FrameAnimate(MainForm parent)
         {
             this.parent = parent;
-            // As wide as the work panel, which the slide in MainForm.TimDriveCtrls_Tick relies on, and as high.
-            Width = 224;
-            Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom;
-            ParentChanged += delegate { Height = Parent.Height; };
+            gui.FitWorkPanel(this);
 
             NumAngleX = gui.AddNumber(this, "Drehung X (Grad)", 10, -360, 360, 0);
             NumAngleY = gui.AddNumber(this, "Drehung Y (Grad)", 40, -360, 360, 0);

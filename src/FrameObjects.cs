@@ -15,10 +15,7 @@ namespace _DEditor2
         public FrameObjects(MainForm parent)
         {
             this.parent = parent;
-            // As wide as the work panel, which the slide in MainForm.TimDriveCtrls_Tick relies on, and as high.
-            Width = 224;
-            Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom;
-            ParentChanged += delegate { Height = Parent.Height; };
+            gui.FitWorkPanel(this);
             BackgroundImageLayout = ImageLayout.Stretch;
 
             gui.AddButton(this, "Würfel", 10, BtnCube_Click);

@@ -17,10 +17,7 @@ namespace _DEditor2
         public FrameTextur(MainForm parent)
         {
             this.parent = parent;
-            // As wide as the work panel, which the slide in MainForm.TimDriveCtrls_Tick relies on, and as high.
-            Width = 224;
-            Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom;
-            ParentChanged += delegate { Height = Parent.Height; };
+            gui.FitWorkPanel(this);
 
             TexDialog.Filter = "Bilder|*.bmp;*.jpg;*.jpeg;*.png;*.gif|Alle Dateien|*.*";
             gui.AddButton(this, "Textur...", 10, BtnTexture_Click);

@@ -60,6 +60,17 @@ namespace _DEditor2
             return image;
         }
 
+        /// <summary>
+        /// Makes the panel as wide as the work panel, which the slide in MainForm.TimDriveCtrls_Tick relies on, and
+        /// as high.
+        /// </summary>
+        public void FitWorkPanel(UserControl panel)
+        {
+            panel.Width = 224;
+            panel.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom;
+            panel.ParentChanged += delegate { panel.Height = panel.Parent.Height; };
+        }
+
         public void AddButton(Control owner, string text, int top, EventHandler click)
         {
             Button button = new Button();
