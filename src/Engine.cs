@@ -778,7 +778,7 @@ namespace _DEditor2
         {
             points.Add(p);
         }
-        public Face getFace(short index)
+        public Face getFace(int index)
         {
             return (Face)faces[index];
         }
@@ -786,7 +786,7 @@ namespace _DEditor2
         {
             return faces;
         }
-        public Pnt getPoint(short index)
+        public Pnt getPoint(int index)
         {
             return (Pnt)points[index];
         }

@@ -82,11 +82,11 @@ namespace _DEditor2
 
         /// <summary>
         /// Percent is taken directly from the mouse X offset inside the 102 pixel wide label, so
-        /// values a little over 100 can occur.
+        /// values a little over 100 can occur. It is at least 1, the shortest timer interval.
         /// </summary>
         private void refreshPrgBar(int Percent, bool Focus)
         {
-            this.RotateSpeed = Percent;
+            this.RotateSpeed = Math.Max(Percent, 1);
             gui.ColorToolStripItem(ToolStrPrgBar, Color.DarkSeaGreen, Color.ForestGreen, this.RotateSpeed, Focus);
             ToolStrPrgBar.Text = System.Convert.ToString(RotateSpeed) + "%";
         }
@@ -251,29 +251,37 @@ namespace _DEditor2
         }
 
         /// <summary>
-        /// The four light buttons move light 0 by one unit along X or Z. They use d3d, so Direct3D
-        /// must have been switched on first.
+        /// The four light buttons move light 0 by one unit along X or Z. They use d3d, so they do
+        /// nothing before Direct3D was first switched on.
         /// </summary>
         private void ToolStrRight_Click(object sender, EventArgs e)
         {
+            if (d3d == null)
+                return;
             d3d.setLightPosition(0, new Microsoft.DirectX.Vector3(d3d.getLight(0).XPosition + 1, d3d.getLight(0).YPosition, d3d.getLight(0).ZPosition));
             d3d.Render(false);
         }
 
         private void ToolStrLeft_Click(object sender, EventArgs e)
         {
+            if (d3d == null)
+                return;
             d3d.setLightPosition(0, new Microsoft.DirectX.Vector3(d3d.getLight(0).XPosition- 1, d3d.getLight(0).YPosition, d3d.getLight(0).ZPosition));
             d3d.Render(false);
         }
 
         private void ToolStrBack_Click(object sender, EventArgs e)
         {
+            if (d3d == null)
+                return;
             d3d.setLightPosition(0, new Microsoft.DirectX.Vector3(d3d.getLight(0).XPosition, d3d.getLight(0).YPosition, d3d.getLight(0).ZPosition + 1));
             d3d.Render(false);
         }
 
         private void ToolStrFor_Click(object sender, EventArgs e)
         {
+            if (d3d == null)
+                return;
             d3d.setLightPosition(0, new Microsoft.DirectX.Vector3(d3d.getLight(0).XPosition, d3d.getLight(0).YPosition, d3d.getLight(0).ZPosition - 1));
             d3d.Render(false);
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Windows.Forms;
 
@@ -12,9 +13,8 @@ namespace _DEditor2
         /// </summary>
         private void LoadMesh(object sender, System.EventArgs e)
         {
-            OpenFileDiag.ShowDialog();
-
-            if (En.LoadMeshFromFile(OpenFileDiag.FileName) == true)
+            // A cancelled dialog reads nothing, not even the file chosen last time.
+            if (OpenFileDiag.ShowDialog() == DialogResult.OK && En.LoadMeshFromFile(OpenFileDiag.FileName) == true)
             {
                 MessageBox.Show("Mesh eingelesen");
             }
@@ -110,11 +110,11 @@ namespace _DEditor2
 
         /// <summary>
         /// Wireframe, flat and Texture form the Direct3D radio group. Clicking the item that is
-        /// already checked does nothing.
+        /// already checked, or any of them before Direct3D was first switched on, does nothing.
         /// </summary>
         private void wireframeToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            if (wireframeToolStripMenuItem1.CheckState == CheckState.Unchecked)
+            if (d3d != null && wireframeToolStripMenuItem1.CheckState == CheckState.Unchecked)
             {
                 d3d.setWireframe(true);
                 wireframeToolStripMenuItem1.CheckState = CheckState.Checked;
@@ -126,7 +126,7 @@ namespace _DEditor2
 
         private void gouraudToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (gouraudToolStripMenuItem.CheckState == CheckState.Unchecked)
+            if (d3d != null && gouraudToolStripMenuItem.CheckState == CheckState.Unchecked)
             {
                 d3d.setWireframe(false);
                 gouraudToolStripMenuItem.CheckState = CheckState.Checked;
@@ -150,17 +150,24 @@ namespace _DEditor2
         /// </summary>
         private void MnuFileOpen_Click(object sender, EventArgs e)
         {
+            if (OpenFileDiag.ShowDialog() != DialogResult.OK)
+            {
+                // Nothing is read, and the views, which the dialog may have covered, are drawn again.
+                renderScene();
+                return;
+            }
+            String FileAdress = OpenFileDiag.FileName;
+            // The scene is kept aside, so that a file that cannot be read leaves it as it was.
+            ArrayList points = (ArrayList)En.getPointList().Clone(), faces = (ArrayList)En.getFaceList().Clone(), objects = (ArrayList)En.getObjectList().Clone();
             // The engine is emptied first so that index i below refers to the element just added.
             En.ResetEngine();
-
-            OpenFileDiag.ShowDialog();
-            String FileAdress = OpenFileDiag.FileName;
+            BinaryReader BinIn = null;
             try
             {
                 FileStream FSIN = new FileStream(FileAdress, FileMode.Open, FileAccess.Read);
-                BinaryReader BinIn = new BinaryReader(FSIN);
+                BinIn = new BinaryReader(FSIN);
                 Int32 NumPoints = BinIn.ReadInt32();
-                for (short i = 0; i < NumPoints; i++)
+                for (int i = 0; i < NumPoints; i++)
                 {
                     // Adds a zero point and then sets its coordinates through getPoint(i), which
                     // relies on the point landing at index i.
@@ -171,7 +178,7 @@ namespace _DEditor2
                 }
 
                 NumPoints = BinIn.ReadInt32();
-                for (short i = 0; i < NumPoints; i++)
+                for (int i = 0; i < NumPoints; i++)
                 {
                     En.addFace(new Face(0, 0, 0));
                     En.getFace(i).setA(BinIn.ReadInt32());
@@ -180,11 +187,11 @@ namespace _DEditor2
                 }
 
                 NumPoints = BinIn.ReadInt32();
-                for (short i = 0; i < NumPoints; i++)
+                for (int i = 0; i < NumPoints; i++)
                 {
                     En.createNewObject();
                     Int32 FaceCounter = BinIn.ReadInt32();
-                    for (short j = 0; j < FaceCounter; j++)
+                    for (int j = 0; j < FaceCounter; j++)
                     {
                         En.getObject(i).getFaces().Add(BinIn.ReadInt32());
                     }
@@ -203,6 +210,15 @@ namespace _DEditor2
             catch (Exception)
             {
                 MessageBox.Show("Read error: unknown file format or version conflict");
+                En.ResetEngine();
+                En.getPointList().AddRange(points);
+                En.getFaceList().AddRange(faces);
+                En.getObjectList().AddRange(objects);
+            }
+            finally
+            {
+                if (BinIn != null)
+                    BinIn.Close();
             }
             // Goes through renderScene so the active engine draws, which is not always the
             // software one.
@@ -225,44 +241,49 @@ namespace _DEditor2
             String FileAdress = saveFileDialog1.FileName;
             FileStream fsOut = new FileStream(FileAdress, FileMode.Create);
             BinaryWriter BinOut = new BinaryWriter(fsOut);
-
-            BinOut.Write(En.getNumPoints());
-            for (short i = 0; i < En.getNumPoints(); i++)
+            // Closed in finally, so that a failed write does not leave the file open.
+            try
             {
-                BinOut.Write(En.getPoint(i).getX());
-                BinOut.Write(En.getPoint(i).getY());
-                BinOut.Write(En.getPoint(i).getZ());
-            }
-
-            BinOut.Write(En.getNumFaces());
-            for (short i = 0; i < En.getNumFaces(); i++)
-            {
-                BinOut.Write(En.getFace(i).getA());
-                BinOut.Write(En.getFace(i).getB());
-                BinOut.Write(En.getFace(i).getC());
-            }
-
-            BinOut.Write(En.CountObjects());
-            for (short i = 0; i < En.CountObjects(); i++)
-            {
-                BinOut.Write(En.getObject(i).getFaces().Count);
-                for (short j = 0; j < En.getObject(i).getFaces().Count; j++)
+                BinOut.Write(En.getNumPoints());
+                for (int i = 0; i < En.getNumPoints(); i++)
                 {
-                    BinOut.Write(En.getObject(i).getFace(j));
+                    BinOut.Write(En.getPoint(i).getX());
+                    BinOut.Write(En.getPoint(i).getY());
+                    BinOut.Write(En.getPoint(i).getZ());
                 }
 
-                BinOut.Write(En.getObject(i).getPStart());
-                BinOut.Write(En.getObject(i).getPEnd());
-                BinOut.Write(En.getObject(i).getMaterial().getAmbient().ToArgb());
-                BinOut.Write(En.getObject(i).getMaterial().getDiffuse().ToArgb());
-                BinOut.Write(En.getObject(i).getMaterial().getSpecular().ToArgb());
-                // BinaryWriter writes a length prefix before the string, and
-                // BinaryReader.ReadString expects that prefix.
-                BinOut.Write(En.getObject(i).getMaterial().getTexture());
-            }
+                BinOut.Write(En.getNumFaces());
+                for (int i = 0; i < En.getNumFaces(); i++)
+                {
+                    BinOut.Write(En.getFace(i).getA());
+                    BinOut.Write(En.getFace(i).getB());
+                    BinOut.Write(En.getFace(i).getC());
+                }
 
-            BinOut.Close();
-            fsOut.Close();
+                BinOut.Write(En.CountObjects());
+                for (int i = 0; i < En.CountObjects(); i++)
+                {
+                    BinOut.Write(En.getObject(i).getFaces().Count);
+                    for (int j = 0; j < En.getObject(i).getFaces().Count; j++)
+                    {
+                        BinOut.Write(En.getObject(i).getFace(j));
+                    }
+
+                    BinOut.Write(En.getObject(i).getPStart());
+                    BinOut.Write(En.getObject(i).getPEnd());
+                    BinOut.Write(En.getObject(i).getMaterial().getAmbient().ToArgb());
+                    BinOut.Write(En.getObject(i).getMaterial().getDiffuse().ToArgb());
+                    BinOut.Write(En.getObject(i).getMaterial().getSpecular().ToArgb());
+                    // BinaryWriter writes a length prefix before the string, and
+                    // BinaryReader.ReadString expects that prefix.
+                    BinOut.Write(En.getObject(i).getMaterial().getTexture());
+                }
+            }
+            finally
+            {
+                BinOut.Close();
+                fsOut.Close();
+            }
         }
 
         /// <summary>
@@ -271,7 +292,7 @@ namespace _DEditor2
         /// </summary>
         private void textureToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (textureToolStripMenuItem.CheckState == CheckState.Unchecked)
+            if (d3d != null && textureToolStripMenuItem.CheckState == CheckState.Unchecked)
             {
                 d3d.setWireframe(false);
                 wireframeToolStripMenuItem1.CheckState = CheckState.Unchecked;

@@ -73,6 +73,10 @@ namespace _DEditor2.Tests
         public void LightButtonsMoveLightZeroByOneUnitAlongXAndZ()
         {
             AddShapes("Würfel");
+            // Before Direct3D is first switched on, the light buttons and Direct3D's shading items do nothing.
+            foreach (string item in new[] { "ToolStrRight", "ToolStrFor", "wireframeToolStripMenuItem1", "gouraudToolStripMenuItem", "textureToolStripMenuItem" })
+                Click(item);
+            Assert.Null(Form.getD3DEngine());
             Click("direct3DToolStripMenuItem");
             Microsoft.DirectX.Direct3D.Light light = Device.Lights[0];
 

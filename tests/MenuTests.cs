@@ -58,13 +58,17 @@ namespace _DEditor2.Tests
         }
 
         [Fact]
-        public void OpenSaysReadErrorForAFileThatIsNot3deAndForACancelledDialog()
+        public void OpenKeepsTheSceneWhenCancelledAndSaysReadErrorForAFileThatIsNot3de()
         {
             string text = Path.Combine(Dir, "mesh.txt");
             File.WriteAllText(text, "v 0 0 0\nf 0 0 0\n");
+            new Primitives(En).CreateCube();
+            string cube = Scene();
 
-            Assert.Equal(new[] { "Open", ReadError }, WithDialogs(() => Click("MnuFileOpen"), Cancel, Accept));
+            Assert.Equal(new[] { "Open" }, WithDialogs(() => Click("MnuFileOpen"), Cancel));
+            Assert.Equal(cube, Scene());
             Assert.Equal(new[] { "Open", ReadError }, WithDialogs(() => Click("MnuFileOpen"), ChooseFile(text), Accept));
+            Assert.Equal(cube, Scene());
             Assert.True(Form.Visible);
         }
 
@@ -76,9 +80,11 @@ namespace _DEditor2.Tests
             new Primitives(En).CreateCube();
             string cube = Scene();
 
-            // A cancelled dialog leaves a file name that does not exist: nothing is read and nothing is said.
-            Assert.Equal(new[] { "Open" }, WithDialogs(() => Click("MnuAddObj"), Cancel));
             Assert.Equal(new[] { "Open", "Mesh eingelesen" }, WithDialogs(() => Click("MnuAddObj"), ChooseFile(mesh), Accept));
+            // A cancelled dialog reads nothing, not even the file chosen last time.
+            string loaded = Scene();
+            Assert.Equal(new[] { "Open" }, WithDialogs(() => Click("MnuAddObj"), Cancel));
+            Assert.Equal(loaded, Scene());
 
             Assert.Subset(new HashSet<string>(Scene().Split('\n')), new HashSet<string>(cube.Split('\n')));
             Assert.Equal(12, En.getNumPoints());
@@ -121,13 +127,16 @@ namespace _DEditor2.Tests
         public void PlayTurnsAboutZAtTheChosenSpeedAndStopHalts()
         {
             new Primitives(En).CreateCube();
-            typeof(MainForm).GetMethod("ToolStrPrgBar_MouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(Form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 30, 5, 0) });
-            Assert.Equal("30%", Get<ToolStripItem>(Form, "ToolStrPrgBar").Text);
-
-            Click("ToolStrPlay");
             Timer rotation = Get<Timer>(Form, "rotationTimer");
-            Assert.True(rotation.Enabled);
+            // Pressed at the bar's left edge or dragged left past it, the slowest speed is 1.
+            foreach (int x in new[] { -20, 30 })
+            {
+                typeof(MainForm).GetMethod("ToolStrPrgBar_MouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(Form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0) });
+                Click("ToolStrPlay");
+                Assert.True(rotation.Enabled);
+            }
+            Assert.Equal("30%", Get<ToolStripItem>(Form, "ToolStrPrgBar").Text);
             Assert.Equal(30, rotation.Interval);
             WaitFor(() => En.getAngleZ() >= 0.2);
             Click("ToolStrStop");
