@@ -115,7 +115,9 @@ namespace _DEditor2
             }
             // The mesh is cloned into position, normal and one texture coordinate so that
             // ComputeNormals has a normal slot to fill.
+            Mesh loaded = mesh;
             mesh = mesh.Clone(mesh.Options.Value, VertexFormats.Normal | VertexFormats.Position | VertexFormats.Texture1, device);
+            loaded.Dispose();
             mesh.ComputeNormals();
             VertexBuffer vb = mesh.VertexBuffer;
             GraphicsStream vStm = vb.Lock(0, 0, 0);
@@ -123,6 +125,7 @@ namespace _DEditor2
             // The bounding radius is multiplied by scaling (0.0005), so a 2000-unit radius becomes
             // 1.
             meshradius = Geometry.ComputeBoundingSphere(vStm, mesh.NumberVertices, mesh.VertexFormat, out center) * scaling;
+            vb.Unlock();
         }
 
         private void DrawMesh(Mesh mesh, Microsoft.DirectX.Direct3D.Material[] meshmaterials, Texture[] meshtextures)
@@ -138,10 +141,10 @@ namespace _DEditor2
         }
         public void updateFaces()
         {
-            vb = new VertexBuffer(typeof(CustomVertex.PositionNormalTextured), parent.getEngine().getNumPoints(), device, Usage.Dynamic | Usage.WriteOnly, CustomVertex.PositionTextured.Format, Pool.Default);
+            vb = new VertexBuffer(typeof(CustomVertex.PositionNormalTextured), parent.getEngine().getNumPoints(), device, Usage.Dynamic | Usage.WriteOnly, CustomVertex.PositionNormalTextured.Format, Pool.Default);
 
             vertices = new CustomVertex.PositionNormalTextured[parent.getEngine().getNumPoints()];
-            for(short i=0;i<parent.getEngine().getNumPoints();i++)
+            for(int i=0;i<parent.getEngine().getNumPoints();i++)
             {
                 // Editor points are copied with Y and Z swapped, so the editor's Z axis becomes
                 // Direct3D's up axis (Y). Normals below use the same swap so that lighting matches
@@ -160,15 +163,15 @@ namespace _DEditor2
                 }
                 indices = new int[parent.getEngine().getObject(j).getFaces().Count * 3];
 
-                for (short i = 0; i < parent.getEngine().getObject(j).getFaces().Count; i++)
+                for (int i = 0; i < parent.getEngine().getObject(j).getFaces().Count; i++)
                 {
-                    short p1, p2, p3;
+                    int p1, p2, p3;
 
                     // Indices are positions in the global point list, not in the object. Every
                     // object's index buffer therefore refers to the one shared vertex buffer.
-                    p1 = (short)parent.getEngine().getPointPos(parent.getEngine().getObject(j).getFace(i), 1);
-                    p2 = (short)parent.getEngine().getPointPos(parent.getEngine().getObject(j).getFace(i), 2);
-                    p3 = (short)parent.getEngine().getPointPos(parent.getEngine().getObject(j).getFace(i), 3);
+                    p1 = parent.getEngine().getPointPos(parent.getEngine().getObject(j).getFace(i), 1);
+                    p2 = parent.getEngine().getPointPos(parent.getEngine().getObject(j).getFace(i), 2);
+                    p3 = parent.getEngine().getPointPos(parent.getEngine().getObject(j).getFace(i), 3);
 
                     indices[ind] = p1;
                     indices[ind + 1] = p2;
@@ -197,8 +200,8 @@ namespace _DEditor2
                         vertices[p3].Tu = 1.0f; vertices[p3].Tv = 1.0f;
                     }
                     // Each face adds its unit normal to all three of its vertices, so a vertex
-                    // shared by several faces ends up with the sum of their normals. Direct3D
-                    // lighting then uses that combined normal for smooth shading.
+                    // shared by several faces ends up with the sum of their normals. The sums are
+                    // normalized below, and Direct3D lighting uses them for smooth shading.
                     vertices[p1].Normal += new Vector3((float)n.getX(), (float)n.getZ(), (float)n.getY());
                     vertices[p2].Normal += new Vector3((float)n.getX(), (float)n.getZ(), (float)n.getY());
                     vertices[p3].Normal += new Vector3((float)n.getX(), (float)n.getZ(), (float)n.getY());
@@ -210,6 +213,8 @@ namespace _DEditor2
                 // the next object.
                 ind = 0;
             }
+            for (int i = 0; i < vertices.Length; i++)
+                vertices[i].Normal = Vector3.Normalize(vertices[i].Normal);
 
             vb.SetData(vertices, 0, LockFlags.None);
         }
@@ -251,10 +256,14 @@ namespace _DEditor2
                 mtrl.Specular = parent.getEngine().getObject(s).getMaterial().getSpecular();
                 
                 // A texture is bound only in texture view and only for objects that name a texture
-                // file.
+                // file; any other object is drawn with none.
                 if (parent.getEngine().getObject(s).getMaterial().getTexture() != "" && tex)
                 {
                     device.SetTexture(0, textures[s]);
+                }
+                else
+                {
+                    device.SetTexture(0, null);
                 }
                 device.Indices = ib[s];
                 device.Material = mtrl;
@@ -273,7 +282,11 @@ namespace _DEditor2
         /// </summary>
         public void update3DWindow()
         {
-            device.Dispose();
+            // The field is cleared, so that Render skips the disposed device if a new one cannot
+            // be made.
+            if (device != null)
+                device.Dispose();
+            device = null;
             initgraphics();
         }
 

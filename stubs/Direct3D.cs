@@ -124,6 +124,10 @@ namespace Microsoft.DirectX.Direct3D
         {
             return new GraphicsStream();
         }
+
+        public void Unlock()
+        {
+        }
     }
 
     public class IndexBuffer
@@ -262,6 +266,10 @@ namespace Microsoft.DirectX.Direct3D
         }
 
         public void DrawSubset(int attributeID)
+        {
+        }
+
+        public void Dispose()
         {
         }
     }

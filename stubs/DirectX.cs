@@ -43,10 +43,11 @@ namespace Microsoft.DirectX
             return new Vector3(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
         }
 
-        internal static Vector3 Normalize(Vector3 v)
+        /// <summary>The vector scaled to unit length; a zero vector stays zero.</summary>
+        public static Vector3 Normalize(Vector3 v)
         {
             float length = (float)Math.Sqrt(Dot(v, v));
-            return new Vector3(v.X / length, v.Y / length, v.Z / length);
+            return length == 0 ? v : new Vector3(v.X / length, v.Y / length, v.Z / length);
         }
     }
 

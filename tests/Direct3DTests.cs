@@ -32,6 +32,7 @@ namespace _DEditor2.Tests
             Assert.True(Form.isD3D());
             CustomVertex.PositionNormalTextured[] vertices = (CustomVertex.PositionNormalTextured[])Device.StreamSource.Data;
             Assert.Equal(12, vertices.Length);
+            Assert.Equal(CustomVertex.PositionNormalTextured.Format, Device.StreamSource.Format);
             for (short i = 0; i < 12; i++)
                 Assert.Equal(new[] { En.getPoint(i).getX(), En.getPoint(i).getZ(), En.getPoint(i).getY() },
                     new double[] { vertices[i].Position.X, vertices[i].Position.Y, vertices[i].Position.Z });
@@ -40,15 +41,17 @@ namespace _DEditor2.Tests
             // The wall's faces 13 and 12 are (10, 9, 8) and (11, 9, 10).
             Assert.Equal(new[] { 10, 9, 8, 11, 9, 10 }, Device.DrawCalls[1].Indices.Data.Cast<int>());
             Assert.Equal(36, Device.DrawCalls[0].Indices.Data.Length);
-            // The wall lies in the plane x = 0, so its vertices are lit with normals along X alone.
+            // The wall lies in the plane x = 0, so its vertices are lit with normals along X alone, and every normal
+            // is of unit length, also where faces share the vertex.
             for (int i = 8; i < 12; i++)
                 Assert.Equal(new[] { 0f, 0f }, new[] { vertices[i].Normal.Y, vertices[i].Normal.Z });
+            Assert.All(vertices, v => Assert.Equal(1, Math.Sqrt(v.Normal.X * v.Normal.X + v.Normal.Y * v.Normal.Y + v.Normal.Z * v.Normal.Z), 5));
         }
 
         [Fact]
         public void WireframeFlatAndTextureAreOneRadioGroupThatRebuildsTheDevice()
         {
-            AddShapes("Würfel", "Pyramide");
+            AddShapes("Würfel", "Pyramide", "Wand");
             string image = Path.Combine(Dir, "stein.png");
             using (Bitmap texture = new Bitmap(2, 2))
                 texture.Save(image, ImageFormat.Png);
@@ -65,7 +68,8 @@ namespace _DEditor2.Tests
                 Assert.Equal(items.Select(i => i == chosen), items.Select(i => Get<ToolStripMenuItem>(Form, i).Checked));
                 Assert.Equal(chosen == items[0] ? FillMode.WireFrame : FillMode.Solid, Device.RenderState.FillMode);
                 Assert.Equal(chosen != items[0], Device.RenderState.Lighting);
-                Assert.Equal(new[] { null, chosen == items[2] ? image : null }, Device.DrawCalls.Select(d => d.Texture == null ? null : d.Texture.FileName));
+                // Only the pyramid names a texture; the wall after it is drawn without.
+                Assert.Equal(new[] { null, chosen == items[2] ? image : null, null }, Device.DrawCalls.Select(d => d.Texture == null ? null : d.Texture.FileName));
             }
         }
 
