@@ -77,8 +77,8 @@ namespace _DEditor2
             Shader shader = new Shader();
             shader.addLight(new Light(new Pnt(10, 20, 0)));
 
-            // Vertex normals are recomputed from the untransformed points on every frame, so they
-            // stay in model space while the light and eye vectors are in rotated space.
+            // Vertex normals are recomputed from the untransformed points on every frame and turned
+            // like the points, so they are in the rotated space of the light and eye vectors.
             if (phongshader)
                 calculateVertexNormals();
 
@@ -166,7 +166,7 @@ namespace _DEditor2
                         pts.SetValue(new Point((int)pnt2dA.getX(), (int)pnt2dA.getY()), 0);
                         pts.SetValue(new Point((int)pnt2dB.getX(), (int)pnt2dB.getY()), 1);
                         pts.SetValue(new Point((int)pnt2dC.getX(), (int)pnt2dC.getY()), 2);
-                        buffer1.DrawPolygon(new Pen(Color.Aqua), pts);
+                        buffer1.DrawPolygon(Pens.Aqua, pts);
                         pnt2dA = math.project(pntA_p1, view, scale, center, eye);
                         pnt2dB = math.project(pntB_p1, view, scale, center, eye);
                         pnt2dC = math.project(pntC_p1, view, scale, center, eye);
@@ -174,7 +174,7 @@ namespace _DEditor2
                         pts.SetValue(new Point((int)pnt2dA.getX(), (int)pnt2dA.getY()), 0);
                         pts.SetValue(new Point((int)pnt2dB.getX(), (int)pnt2dB.getY()), 1);
                         pts.SetValue(new Point((int)pnt2dC.getX(), (int)pnt2dC.getY()), 2);
-                        buffer2.DrawPolygon(new Pen(Color.Aqua), pts);
+                        buffer2.DrawPolygon(Pens.Aqua, pts);
                     }
                     if (shownormals) drawFaceNormals(pntA, pntB, pntC);
                 }
@@ -185,12 +185,18 @@ namespace _DEditor2
             graph.DrawImageUnscaled(BackBuffer, 0, 0);
             graph1.DrawImageUnscaled(BackBuffer1, 0, 0);
             graph2.DrawImageUnscaled(BackBuffer2, 0, 0);
+            buffer.Dispose();
+            if (renderAll)
+            {
+                buffer1.Dispose();
+                buffer2.Dispose();
+            }
         }
 
         private void drawPoint(Pnt2D p2d, Color clr)
         {
-            SolidBrush solidBrush = new SolidBrush(Color.Red);
-            buffer.FillEllipse(solidBrush, (float)p2d.getX(), (float)p2d.getY(), 7, 7);
+            using (SolidBrush solidBrush = new SolidBrush(clr))
+                buffer.FillEllipse(solidBrush, (float)p2d.getX(), (float)p2d.getY(), 7, 7);
         }
 
         public void drawAxis(Pnt x, Pnt y, Pnt z, Pnt n)
@@ -200,12 +206,15 @@ namespace _DEditor2
             Pnt2D pnt2dB = math.project(y, view, scale, center, eye);
             Pnt2D pnt2dC = math.project(z, view, scale, center, eye);
             Pnt2D pnt2dD = math.project(n, view, scale, center, eye);
-            buffer.DrawLine(new Pen(Color.Yellow), (float)pnt2dD.getX(), (float)pnt2dD.getY(), (float)pnt2dA.getX(), (float)pnt2dA.getY());
-            buffer.DrawLine(new Pen(Color.Yellow), (float)pnt2dD.getX(), (float)pnt2dD.getY(), (float)pnt2dB.getX(), (float)pnt2dB.getY());
-            buffer.DrawLine(new Pen(Color.Yellow), (float)pnt2dD.getX(), (float)pnt2dD.getY(), (float)pnt2dC.getX(), (float)pnt2dC.getY());
-            buffer.DrawString("X", new Font("Verdana", 8), new SolidBrush(Color.White), (float)pnt2dA.getX(), (float)pnt2dA.getY());
-            buffer.DrawString("Y", new Font("Verdana", 8), new SolidBrush(Color.White), (float)pnt2dB.getX(), (float)pnt2dB.getY());
-            buffer.DrawString("Z", new Font("Verdana", 8), new SolidBrush(Color.White), (float)pnt2dC.getX(), (float)pnt2dC.getY());
+            buffer.DrawLine(Pens.Yellow, (float)pnt2dD.getX(), (float)pnt2dD.getY(), (float)pnt2dA.getX(), (float)pnt2dA.getY());
+            buffer.DrawLine(Pens.Yellow, (float)pnt2dD.getX(), (float)pnt2dD.getY(), (float)pnt2dB.getX(), (float)pnt2dB.getY());
+            buffer.DrawLine(Pens.Yellow, (float)pnt2dD.getX(), (float)pnt2dD.getY(), (float)pnt2dC.getX(), (float)pnt2dC.getY());
+            using (Font font = new Font("Verdana", 8))
+            {
+                buffer.DrawString("X", font, Brushes.White, (float)pnt2dA.getX(), (float)pnt2dA.getY());
+                buffer.DrawString("Y", font, Brushes.White, (float)pnt2dB.getX(), (float)pnt2dB.getY());
+                buffer.DrawString("Z", font, Brushes.White, (float)pnt2dC.getX(), (float)pnt2dC.getY());
+            }
         }
 
         private void drawFaceNormals(Pnt pA, Pnt pB, Pnt pC)
@@ -215,7 +224,7 @@ namespace _DEditor2
             Pnt norm = math.crossProduct(math.subtractVectors(pA, pB), math.subtractVectors(pA, pC));
             norm = math.normalize(norm);
             Pnt2D n1 = math.project(math.addVectors(pA, norm), view, scale, center, eye);
-            buffer.DrawLine(new Pen(Color.Red), (float)pnt2dA.getX(), (float)pnt2dA.getY(), (float)n1.getX(), (float)n1.getY());
+            buffer.DrawLine(Pens.Red, (float)pnt2dA.getX(), (float)pnt2dA.getY(), (float)n1.getX(), (float)n1.getY());
         }
 
         /// <summary>
@@ -243,7 +252,7 @@ namespace _DEditor2
                 // A point used by no face keeps a zero sum here, so the result depends on how
                 // normalize treats a zero vector.
                 normNow = math.normalize(normNow);
-                vertexNormals.Add(normNow);
+                vertexNormals.Add(math.worldTransformation(normNow, angleX, angleY, angleZ));
             }
         }
 
@@ -344,9 +353,10 @@ namespace _DEditor2
                     startPixel = clrA;
                     for (int j = (int)lc.getX(); j < plus2.getX(); j++)
                     {
-                        // Each pixel is a one-pixel diagonal line, so every span step allocates a
-                        // new Pen.
-                        buffer.DrawLine(new Pen(startPixel), (float)j, (float)i, (float)(j + 1), (float)(i + 1));
+                        // Each pixel is a one-pixel diagonal line, drawn with a Pen of its own colour
+                        // that is released at once.
+                        using (Pen pen = new Pen(startPixel))
+                            buffer.DrawLine(pen, (float)j, (float)i, (float)(j + 1), (float)(i + 1));
                         // Colours are clamped to 0..255 after each step because rounding of
                         // accumulated steps can drift past the byte range.
                         r = Math.Max(Math.Min((int)(startPixel.R + dRedPerX), 255), 0);
@@ -384,7 +394,8 @@ namespace _DEditor2
                     startPixel = clrA;
                     for (int j = (int)lc.getX(); j < plus2.getX(); j++)
                     {
-                        buffer.DrawLine(new Pen(startPixel), (float)j, (float)i, (float)(j + 1), (float)(i + 1));
+                        using (Pen pen = new Pen(startPixel))
+                            buffer.DrawLine(pen, (float)j, (float)i, (float)(j + 1), (float)(i + 1));
                         r = Math.Max(Math.Min((int)(startPixel.R + dRedPerX), 255), 0);
                         g = Math.Max(Math.Min((int)(startPixel.G + dGreenPerX), 255), 0);
                         b1 = Math.Max(Math.Min((int)(startPixel.B + dBluePerX), 255), 0);
@@ -417,7 +428,8 @@ namespace _DEditor2
                     startPixel = clrA;
                     for (int j = (int)lc.getX(); j < plus2.getX(); j++)
                     {
-                        buffer.DrawLine(new Pen(startPixel), (float)j, (float)i, (float)(j + 1), (float)(i + 1));
+                        using (Pen pen = new Pen(startPixel))
+                            buffer.DrawLine(pen, (float)j, (float)i, (float)(j + 1), (float)(i + 1));
                         r = Math.Max(Math.Min((int)(startPixel.R + dRedPerX), 255), 0);
                         g = Math.Max(Math.Min((int)(startPixel.G + dGreenPerX), 255), 0);
                         b1 = Math.Max(Math.Min((int)(startPixel.B + dBluePerX), 255), 0);
@@ -452,7 +464,8 @@ namespace _DEditor2
                     startPixel = clrA;
                     for (int j = (int)lc.getX(); j < plus2.getX(); j++)
                     {
-                        buffer.DrawLine(new Pen(startPixel), (float)j, (float)i, (float)(j + 1), (float)(i + 1));
+                        using (Pen pen = new Pen(startPixel))
+                            buffer.DrawLine(pen, (float)j, (float)i, (float)(j + 1), (float)(i + 1));
                         r = Math.Max(Math.Min((int)(startPixel.R + dRedPerX), 255), 0);
                         g = Math.Max(Math.Min((int)(startPixel.G + dGreenPerX), 255), 0);
                         b1 = Math.Max(Math.Min((int)(startPixel.B + dBluePerX), 255), 0);
@@ -477,7 +490,8 @@ namespace _DEditor2
             pts.SetValue(new Point((int)a.getX(), (int)a.getY()), 0);
             pts.SetValue(new Point((int)b.getX(), (int)b.getY()), 1);
             pts.SetValue(new Point((int)c.getX(), (int)c.getY()), 2);
-            buffer.DrawPolygon(new Pen(clr), pts);
+            using (Pen pen = new Pen(clr))
+                buffer.DrawPolygon(pen, pts);
         }
 
         public void drawFilledVertex(Pnt2D a, Pnt2D b, Pnt2D c, Color clr)
@@ -486,8 +500,8 @@ namespace _DEditor2
             pts.SetValue(new Point((int)a.getX(), (int)a.getY()), 0);
             pts.SetValue(new Point((int)b.getX(), (int)b.getY()), 1);
             pts.SetValue(new Point((int)c.getX(), (int)c.getY()), 2);
-            SolidBrush solidBrush = new SolidBrush(clr);
-            buffer.FillPolygon(solidBrush, pts);
+            using (SolidBrush solidBrush = new SolidBrush(clr))
+                buffer.FillPolygon(solidBrush, pts);
         }
 
         /// <summary>
@@ -502,10 +516,13 @@ namespace _DEditor2
                 pts.SetValue(new Point((int)a.getX(), (int)a.getY()), 0);
                 pts.SetValue(new Point((int)b.getX(), (int)b.getY()), 1);
                 pts.SetValue(new Point((int)c.getX(), (int)c.getY()), 2);
+                // Three projected corners on one line enclose nothing to fill, and
+                // PathGradientBrush refuses them, so such a triangle is skipped.
+                if ((pts[1].X - pts[0].X) * (pts[2].Y - pts[0].Y) == (pts[2].X - pts[0].X) * (pts[1].Y - pts[0].Y))
+                    return;
                 GraphicsPath gp = new GraphicsPath();
                 gp.AddPolygon(pts);
-                // PathGradientBrush can throw on degenerate triangles, such as three collinear
-                // projected points; the catch turns any failure into a message box.
+                // The catch turns any other failure of the brush into a message box.
                 PathGradientBrush brush = new PathGradientBrush(gp);
                 brush.SurroundColors = new Color[] { clr1, clr2, clr3 };
                 brush.CenterColor = clr2;
@@ -522,13 +539,15 @@ namespace _DEditor2
             pts.SetValue(new Point((int)a.getX(), (int)a.getY()), 0);
             pts.SetValue(new Point((int)b.getX(), (int)b.getY()), 1);
             pts.SetValue(new Point((int)c.getX(), (int)c.getY()), 2);
-            // The texture is loaded from a fixed path on every call and neither image nor brush is
-            // disposed.
+            // The texture is loaded from a fixed path on every call, and image and brush are
+            // disposed after the fill.
             Image img = new Bitmap("c:\\tex.bmp");
             TextureBrush brush = new TextureBrush(img);
             brush.RotateTransform((float)angleX);
             brush.TranslateTransform((float)(a.getX() - b.getX()), (float)(a.getY() - c.getY()));
             buffer.FillPolygon(brush, pts);
+            brush.Dispose();
+            img.Dispose();
         }
 
         /// <summary>
@@ -555,9 +574,13 @@ namespace _DEditor2
 
             if (radius < 0) radius *= -1;
             if (n < 0) n *= -1;
-            // The object has already been created before this check, so a rejected call still
-            // leaves an empty object in the list.
-            if (n < 4 || radius <= 0) return false;
+            // The object has already been created before this check, so a rejected call takes it
+            // out of the list again.
+            if (n < 4 || radius <= 0)
+            {
+                obj.RemoveAt(obj.Count - 1);
+                return false;
+            }
 
             // Each band pairs latitude theta with the one below it (nextTheta); j runs to n/2
             // inclusive, so for n = 8 there are 5 bands starting at -90 degrees.

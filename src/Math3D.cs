@@ -21,9 +21,9 @@ namespace _DEditor2
             Pnt2D result = new Pnt2D(0, 0);
             // The denominator shrinks as a point moves away from the viewer along Y, offset by 10
             // so the camera sits 10 units back; when (y + 10 - camY) * scale equals view it
-            // reaches zero and the result is infinite or NaN. Camera X is added but camera Y and Z
-            // are subtracted.
-            result.setX(center.getX() + (point3d.getX() + c.getPosition().getX()) * scale * view / ((point3d.getY() + 10 - c.getPosition().getY()) * -scale + view));
+            // reaches zero and the result is infinite or NaN. Camera X, Y and Z are all
+            // subtracted.
+            result.setX(center.getX() + (point3d.getX() - c.getPosition().getX()) * scale * view / ((point3d.getY() + 10 - c.getPosition().getY()) * -scale + view));
             // Multiplying by -1 flips Z so that larger Z lands higher on a screen whose Y grows
             // downward; example: z - camZ = 1, scale 1, view 100, depth term 0 gives center Y - 1.
             result.setY(center.getY() + (point3d.getZ() - c.getPosition().getZ()) * scale * view / ((point3d.getY() + 10 - c.getPosition().getY()) * -scale + view) * -1.0);
@@ -69,13 +69,11 @@ namespace _DEditor2
          */
         public Pnt rotateY(Pnt point3d, double angle) {
             Pnt result = new Pnt(0, 0, 0);
-            // Same angle convention as the Z term below, so callers relying on the mirroring must
-            // change both lines together.
+            // Standard right-handed rotation about Y; Y is left untouched, angle in radians, and
+            // angle 0 returns the point unchanged.
             result.setX(Math.Cos(angle) * point3d.getX() + Math.Sin(angle) * point3d.getZ());
             result.setY(point3d.getY());
-            // The sign of the cos term is negated compared with the usual Y rotation, so the
-            // result is also mirrored in Z; at angle 0 a point (1, 2, 3) becomes (1, 2, -3).
-            result.setZ(Math.Sin(angle) * point3d.getX() - Math.Cos(angle) * point3d.getZ());
+            result.setZ(-Math.Sin(angle) * point3d.getX() + Math.Cos(angle) * point3d.getZ());
             return result;
         }
 

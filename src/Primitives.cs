@@ -24,7 +24,7 @@ namespace _DEditor2
 
         /// <summary>
         /// Returns false when n, after sign flip, is below 4 or radius is 0; the empty object
-        /// created first is still left in the engine.
+        /// created first is then taken out of the engine again.
         /// </summary>
         public bool CreateSphere(double cx, double cy, double cz, int radius, int n)
         {
@@ -47,6 +47,7 @@ namespace _DEditor2
             }
             if ((n < 4) || (radius <= 0)) 
             {
+                en.getObjectList().RemoveAt(en.CountObjects() - 1);
                 return false;
             }
 

@@ -31,5 +31,17 @@ namespace _DEditor2.Tests
             Microsoft.DirectX.Matrix world = Get<Device>(d3d, "device").Transform.World;
             Assert.Equal(new[] { 1f, (float)Math.Cos(-Math.PI / 6), (float)Math.Sin(-Math.PI / 6) }, new[] { world.M11, world.M22, world.M23 });
         }
+
+        [Fact]
+        public void GouraudLightsTheTurnedSceneWithTurnedNormals()
+        {
+            ClickButton(Get<UserControl>(Form, "FrameObj"), "Wand");
+            Click("gouraudPhongToolStripMenuItem");
+
+            // Turned a quarter about Z, the wall faces the eye and the light, and shows their white highlight.
+            Get<NumericUpDown>(Get<UserControl>(Form, "FrameAni"), "NumAngleZ").Value = 90;
+
+            Assert.NotEmpty(Pixels(Get<Bitmap>(En, "BackBuffer"), (place, colour) => colour.ToArgb() == Color.White.ToArgb()));
+        }
     }
 }

@@ -179,7 +179,7 @@ namespace _DEditor2.Tests
             En.setActObject(2);
             En.setPointToShow(9);
             Form.renderScene();
-            Assert.NotEmpty(Pixels(Get<Bitmap>(En, "BackBuffer"), Red));
+            Assert.NotEmpty(Pixels(Get<Bitmap>(En, "BackBuffer"), (place, colour) => colour.ToArgb() == Color.Green.ToArgb()));
         }
     }
 }
