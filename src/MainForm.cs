@@ -1,306 +1,309 @@
 using System;
-using System.Collections;
-using System.IO;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace _DEditor2
 {
-    partial class MainForm
+    public partial class MainForm : Form
     {
+        private MDIControls Ctrls;
+        private Engine En;
+        private FrameObjects FrameObj;
+        private FrameAnimate FrameAni;
+        private FrameTextur FrameTex;
+        private short DriveCounter;
+        private D3DEngine d3d;
         /// <summary>
-        /// Adds a mesh from a file to the current scene without resetting the engine first, then
-        /// redraws all views.
+        /// Used both as the percentage shown on the speed label and as the rotation timer interval
+        /// in milliseconds.
         /// </summary>
-        private void LoadMesh(object sender, System.EventArgs e)
-        {
-            // A cancelled dialog reads nothing, not even the file chosen last time.
-            if (OpenFileDiag.ShowDialog() == DialogResult.OK && En.LoadMeshFromFile(OpenFileDiag.FileName) == true)
-            {
-                MessageBox.Show("Mesh eingelesen");
-            }
+        private int RotateSpeed = 50;
+        private GUIUtils gui = new GUIUtils();
+        /// <summary>
+        /// These start as placeholder controls so the first animateRollout call has objects to move
+        /// and bring to front.
+        /// </summary>
+        private UserControl FocusedCtrl = new UserControl();
+        private UserControl LeavedCtrl = new UserControl();
 
-            // Redraws even when loading failed, so the views always match the engine state.
-            En.Render(true);
+        public MainForm()
+        {
+            InitializeComponent();
+
+            Ctrls = new MDIControls(this);
+            FrameObj = new FrameObjects(this);
+            FrameTex = new FrameTextur(this);
+            FrameAni = new FrameAnimate(this);
+            // All three panels share the same parent and position at (0, 0). Only the z-order
+            // decides which one is visible.
+            FrameObj.BringToFront();
+
+            FrameObj.Parent = MainWorkPanel;
+            FrameTex.Parent = MainWorkPanel;
+            FrameAni.Parent = MainWorkPanel;
+            FrameObj.Location = new Point(0, 0);
+            FrameTex.Location = new Point(0, 0);
+            FrameAni.Location = new Point(0, 0);
+            gui.ColorControl(FrameObj, Color.White, Color.Gray);
         }
 
         /// <summary>
-        /// The three software shader items act as one radio group: Wireframe uses shader 0,
-        /// Flatshader 1 and Gouraud Phong 2.
+        /// The engines are created here rather than in the constructor, after Ctrls has laid out
+        /// the view windows they draw into.
         /// </summary>
-        private void flatshaderToolStripMenuItem_Click(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
-            wireframeToolStripMenuItem.CheckState = CheckState.Unchecked;
-            flatshaderToolStripMenuItem.CheckState = CheckState.Checked;
-            gouraudPhongToolStripMenuItem.CheckState = CheckState.Unchecked;
-            En.setShader(1);
-            En.Render(false);
-        }
-
-        private void wireframeToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            wireframeToolStripMenuItem.CheckState = CheckState.Checked;
-            flatshaderToolStripMenuItem.CheckState = CheckState.Unchecked;
-            gouraudPhongToolStripMenuItem.CheckState = CheckState.Unchecked;
+            FocusedCtrl = FrameObj;
+            InitialTimer.Enabled = true;
+            Ctrls.SetLocation(250);
+            
+            En = new Engine(Ctrls.GetRealShowForm());
+            En.setSideWindow(Ctrls.GetSideShowForm());
+            En.setOverWindow(Ctrls.GetOverShowForm());
             En.setShader(0);
-            En.Render(false);
         }
 
         /// <summary>
-        /// Toggles the axis display; the check mark is the only record of whether it is on.
+        /// Swaps the visible panel. The panel that was left earlier is raised first, then the new
+        /// one goes on top, and DriveCounter is reset for the slide.
         /// </summary>
-        private void xyzAxisToolStripMenuItem_Click(object sender, EventArgs e)
+        private void animateRollout(UserControl UserCtrl)
         {
-            if (xyzAxisToolStripMenuItem.CheckState == CheckState.Checked)
+            if (UserCtrl != FocusedCtrl)
             {
-                xyzAxisToolStripMenuItem.CheckState = CheckState.Unchecked;
-                En.showAxis(false);
-                En.Render(false);
-            }
-            else
-            {
-                xyzAxisToolStripMenuItem.CheckState = CheckState.Checked;
-                En.showAxis(true);
-                En.Render(false);
-            }
-        }
-
-        private void faceNormalsToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            if (faceNormalsToolStripMenuItem.CheckState == CheckState.Checked)
-            {
-                faceNormalsToolStripMenuItem.CheckState = CheckState.Unchecked;
-                En.showNormal(false);
-                En.Render(false);
-            }
-            else
-            {
-                faceNormalsToolStripMenuItem.CheckState = CheckState.Checked;
-                En.showNormal(true);
-                En.Render(false);
+                LeavedCtrl.BringToFront();
+                LeavedCtrl = FocusedCtrl;
+                FocusedCtrl = UserCtrl;
+                FocusedCtrl.BringToFront();
+                DriveCounter = 0;
+                TimDriveCtrls.Enabled = true;
             }
         }
 
         /// <summary>
-        /// Each switch from software to Direct3D builds a new D3DEngine on the main view. The d3d
-        /// field is assigned only here, so the Direct3D items below need this to have run first.
+        /// Percent is taken directly from the mouse X offset inside the 102 pixel wide label, so
+        /// values a little over 100 can occur. It is at least 1, the shortest timer interval.
         /// </summary>
-        private void direct3DToolStripMenuItem_Click(object sender, EventArgs e)
+        private void refreshPrgBar(int Percent, bool Focus)
+        {
+            this.RotateSpeed = Math.Max(Percent, 1);
+            gui.ColorToolStripItem(ToolStrPrgBar, Color.DarkSeaGreen, Color.ForestGreen, this.RotateSpeed, Focus);
+            ToolStrPrgBar.Text = System.Convert.ToString(RotateSpeed) + "%";
+        }
+        
+        public Engine getEngine()
+        {
+            return En;
+        }
+
+        public D3DEngine getD3DEngine()
+        {
+            return d3d;
+        }
+
+        public bool isD3D()
         {
             if (direct3DToolStripMenuItem.CheckState == CheckState.Unchecked)
-            {
-                direct3DToolStripMenuItem.CheckState = CheckState.Checked;
-                softwareRenderToolStripMenuItem.CheckState = CheckState.Unchecked;
-                d3d = new D3DEngine(Ctrls.GetRealShowForm(), this);
-            }
+                return false;
+            else
+                return true;
+        }
+
+        public MDIControls getControls()
+        {
+            return Ctrls;
         }
 
         /// <summary>
-        /// Only the check marks change here. isD3D() reads them, so from now on the timers and
-        /// renderScene use the software engine.
+        /// Draws with whichever engine the menu check marks select.
         /// </summary>
-        private void softwareRenderToolStripMenuItem_Click(object sender, EventArgs e)
+        public void renderScene()
         {
-            if (softwareRenderToolStripMenuItem.CheckState == CheckState.Unchecked)
+            if (isD3D() == true)
+                d3d.Render(true);
+            else
+                En.Render(true);
+        }
+
+        /// <summary>
+        /// Resize can fire inside InitializeComponent before the constructor assigns Ctrls, which
+        /// is why Ctrls is checked for null.
+        /// </summary>
+        private void MainForm_Resize(object sender, EventArgs e)
+        {
+            MainWorkPanel.Height = this.ClientRectangle.Height - 2 - 27;
+            if (Ctrls != null)
             {
-                direct3DToolStripMenuItem.CheckState = CheckState.Unchecked;
-                softwareRenderToolStripMenuItem.CheckState = CheckState.Checked;
+                Ctrls.SetLocation(250);
+            }
+        }
+
+        private void MainWorkPanel_SizeChanged(object sender, EventArgs e)
+        {
+            gui.ColorControl(MainWorkPanel, Color.White, Color.Gray);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// The interval is 1 ms and the timer switches itself off, so this runs once after the form
+        /// is shown and paints the panel and speed bar at their start values.
+        /// </summary>
+        private void InitialTimer_Tick(object sender, EventArgs e)
+        {
+            gui.ColorControl(MainWorkPanel, Color.White, Color.Gray);
+            refreshPrgBar(50, false);
+            InitialTimer.Enabled = false;
+        }
+
+        /// <summary>
+        /// Each tick adds 0.1 to the angle: around Z in the software engine, around Y in Direct3D.
+        /// </summary>
+        private void rotationTimer_Tick(object sender, EventArgs e)
+        {
+            if (isD3D() == false)
+            {
+                En.setAngleZ(En.getAngleZ() + 0.1);
                 En.Render(false);
-            }   
-        }
-
-        /// <summary>
-        /// Wireframe, flat and Texture form the Direct3D radio group. Clicking the item that is
-        /// already checked, or any of them before Direct3D was first switched on, does nothing.
-        /// </summary>
-        private void wireframeToolStripMenuItem1_Click(object sender, EventArgs e)
-        {
-            if (d3d != null && wireframeToolStripMenuItem1.CheckState == CheckState.Unchecked)
+            }
+            else
             {
-                d3d.setWireframe(true);
-                wireframeToolStripMenuItem1.CheckState = CheckState.Checked;
-                gouraudToolStripMenuItem.CheckState = CheckState.Unchecked;
-                textureToolStripMenuItem.CheckState = CheckState.Unchecked;
-                d3d.update3DWindow();
+                d3d.setAngleY(d3d.getAngleY() + 0.1f);
+                d3d.Render(false);
             }
         }
 
-        private void gouraudToolStripMenuItem_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Moves the panels 16 px per tick in opposite directions. Once the focused panel reaches
+        /// 0, it is clamped there and the one that was left is parked at -224, the width of the
+        /// work panel.
+        /// </summary>
+        private void TimDriveCtrls_Tick(object sender, EventArgs e)
         {
-            if (d3d != null && gouraudToolStripMenuItem.CheckState == CheckState.Unchecked)
-            {
-                d3d.setWireframe(false);
-                gouraudToolStripMenuItem.CheckState = CheckState.Checked;
-                wireframeToolStripMenuItem1.CheckState = CheckState.Unchecked;
-                textureToolStripMenuItem.CheckState = CheckState.Unchecked;
-                d3d.update3DWindow();
+            DriveCounter += 14;
+            FocusedCtrl.Left += 16;
+            LeavedCtrl.Left -= 16;
+
+            if (FocusedCtrl.Left >= 0) {
+                TimDriveCtrls.Enabled = false;
+                FocusedCtrl.Left = 0;
+                LeavedCtrl.Left = -224;
             }
         }
 
-        private void gouraudPhongToolStripMenuItem_Click(object sender, EventArgs e)
+        private void ToolStrLabel_MouseEnter(object sender, EventArgs e)
         {
-            wireframeToolStripMenuItem.CheckState = CheckState.Unchecked;
-            flatshaderToolStripMenuItem.CheckState = CheckState.Unchecked;
-            gouraudPhongToolStripMenuItem.CheckState = CheckState.Checked;
-            En.setShader(2);
-            En.Render(false);
+            gui.ColorToolStripItem((ToolStripLabel)sender, Color.White, Color.Silver, Color.Black);
+        }
+
+        private void ToolStrLabel_MouseLeave(object sender, EventArgs e)
+        {
+            ((ToolStripLabel)sender).BackgroundImage = null;
+        }
+
+        private void ToolStrObj_Click(object sender, EventArgs e)
+        {
+            animateRollout(FrameObj);
+        }
+
+        private void ToolStrTex_Click(object sender, EventArgs e)
+        {
+            animateRollout(FrameTex);
+        }
+
+        private void ToolStrAni_Click(object sender, EventArgs e)
+        {
+            animateRollout(FrameAni);
+        }
+
+        private void ToolStrPrgBar_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                refreshPrgBar(e.X, true);
+            }
+        }
+
+        private void ToolStrPrgBar_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                refreshPrgBar(e.X, true);
+            }
+        }
+
+        private void ToolStrPrgBar_MouseEnter(object sender, EventArgs e)
+        {
+            refreshPrgBar(RotateSpeed, true);
+        }
+
+        private void ToolStrPrgBar_MouseLeave(object sender, EventArgs e)
+        {
+            refreshPrgBar(RotateSpeed, false);
         }
 
         /// <summary>
-        /// Reads the .3de layout, which must match MnuFileSaveAs field for field:
+        /// The four light buttons move light 0 by one unit along X or Z. They use d3d, so they do
+        /// nothing before Direct3D was first switched on.
         /// </summary>
-        private void MnuFileOpen_Click(object sender, EventArgs e)
+        private void ToolStrRight_Click(object sender, EventArgs e)
         {
-            if (OpenFileDiag.ShowDialog() != DialogResult.OK)
-            {
-                // Nothing is read, and the views, which the dialog may have covered, are drawn again.
-                renderScene();
+            if (d3d == null)
                 return;
-            }
-            String FileAdress = OpenFileDiag.FileName;
-            // The scene is kept aside, so that a file that cannot be read leaves it as it was.
-            ArrayList points = (ArrayList)En.getPointList().Clone(), faces = (ArrayList)En.getFaceList().Clone(), objects = (ArrayList)En.getObjectList().Clone();
-            // The engine is emptied first so that index i below refers to the element just added.
-            En.ResetEngine();
-            BinaryReader BinIn = null;
-            try
-            {
-                FileStream FSIN = new FileStream(FileAdress, FileMode.Open, FileAccess.Read);
-                BinIn = new BinaryReader(FSIN);
-                Int32 NumPoints = BinIn.ReadInt32();
-                for (int i = 0; i < NumPoints; i++)
-                {
-                    // Adds a zero point and then sets its coordinates through getPoint(i), which
-                    // relies on the point landing at index i.
-                    En.addPoint(new Pnt(0.0, 0.0, 0.0));
-                    En.getPoint(i).setX(BinIn.ReadDouble());
-                    En.getPoint(i).setY(BinIn.ReadDouble());
-                    En.getPoint(i).setZ(BinIn.ReadDouble());
-                }
-
-                NumPoints = BinIn.ReadInt32();
-                for (int i = 0; i < NumPoints; i++)
-                {
-                    En.addFace(new Face(0, 0, 0));
-                    En.getFace(i).setA(BinIn.ReadInt32());
-                    En.getFace(i).setB(BinIn.ReadInt32());
-                    En.getFace(i).setC(BinIn.ReadInt32());
-                }
-
-                NumPoints = BinIn.ReadInt32();
-                for (int i = 0; i < NumPoints; i++)
-                {
-                    En.createNewObject();
-                    Int32 FaceCounter = BinIn.ReadInt32();
-                    for (int j = 0; j < FaceCounter; j++)
-                    {
-                        En.getObject(i).getFaces().Add(BinIn.ReadInt32());
-                    }
-
-                    En.getObject(i).setPStart(BinIn.ReadInt32());
-                    En.getObject(i).setPEnd(BinIn.ReadInt32());
-                    En.getObject(i).setMaterial(
-                        new Material(System.Drawing.Color.FromArgb(BinIn.ReadInt32()),
-                        System.Drawing.Color.FromArgb(BinIn.ReadInt32()),
-                        System.Drawing.Color.FromArgb(BinIn.ReadInt32())));
-                    En.getObject(i).getMaterial().setTexture(BinIn.ReadString());
-                }
-                BinIn.Close();
-                FSIN.Close();
-            }
-            catch (Exception)
-            {
-                MessageBox.Show("Read error: unknown file format or version conflict");
-                En.ResetEngine();
-                En.getPointList().AddRange(points);
-                En.getFaceList().AddRange(faces);
-                En.getObjectList().AddRange(objects);
-            }
-            finally
-            {
-                if (BinIn != null)
-                    BinIn.Close();
-            }
-            // Goes through renderScene so the active engine draws, which is not always the
-            // software one.
-            renderScene();
+            d3d.setLightPosition(0, new Microsoft.DirectX.Vector3(d3d.getLight(0).XPosition + 1, d3d.getLight(0).YPosition, d3d.getLight(0).ZPosition));
+            d3d.Render(false);
         }
 
-        private void MnuFileNew_Click(object sender, EventArgs e)
+        private void ToolStrLeft_Click(object sender, EventArgs e)
         {
-            En.ResetEngine();
-        }
-
-        /// <summary>
-        /// Writes the layout that MnuFileOpen reads. A change in field order or field type on
-        /// either side makes older files unreadable.
-        /// </summary>
-        private void MnuFileSaveAs_Click(object sender, EventArgs e)
-        {
-            if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+            if (d3d == null)
                 return;
-            String FileAdress = saveFileDialog1.FileName;
-            FileStream fsOut = new FileStream(FileAdress, FileMode.Create);
-            BinaryWriter BinOut = new BinaryWriter(fsOut);
-            // Closed in finally, so that a failed write does not leave the file open.
-            try
-            {
-                BinOut.Write(En.getNumPoints());
-                for (int i = 0; i < En.getNumPoints(); i++)
-                {
-                    BinOut.Write(En.getPoint(i).getX());
-                    BinOut.Write(En.getPoint(i).getY());
-                    BinOut.Write(En.getPoint(i).getZ());
-                }
+            d3d.setLightPosition(0, new Microsoft.DirectX.Vector3(d3d.getLight(0).XPosition- 1, d3d.getLight(0).YPosition, d3d.getLight(0).ZPosition));
+            d3d.Render(false);
+        }
 
-                BinOut.Write(En.getNumFaces());
-                for (int i = 0; i < En.getNumFaces(); i++)
-                {
-                    BinOut.Write(En.getFace(i).getA());
-                    BinOut.Write(En.getFace(i).getB());
-                    BinOut.Write(En.getFace(i).getC());
-                }
+        private void ToolStrBack_Click(object sender, EventArgs e)
+        {
+            if (d3d == null)
+                return;
+            d3d.setLightPosition(0, new Microsoft.DirectX.Vector3(d3d.getLight(0).XPosition, d3d.getLight(0).YPosition, d3d.getLight(0).ZPosition + 1));
+            d3d.Render(false);
+        }
 
-                BinOut.Write(En.CountObjects());
-                for (int i = 0; i < En.CountObjects(); i++)
-                {
-                    BinOut.Write(En.getObject(i).getFaces().Count);
-                    for (int j = 0; j < En.getObject(i).getFaces().Count; j++)
-                    {
-                        BinOut.Write(En.getObject(i).getFace(j));
-                    }
-
-                    BinOut.Write(En.getObject(i).getPStart());
-                    BinOut.Write(En.getObject(i).getPEnd());
-                    BinOut.Write(En.getObject(i).getMaterial().getAmbient().ToArgb());
-                    BinOut.Write(En.getObject(i).getMaterial().getDiffuse().ToArgb());
-                    BinOut.Write(En.getObject(i).getMaterial().getSpecular().ToArgb());
-                    // BinaryWriter writes a length prefix before the string, and
-                    // BinaryReader.ReadString expects that prefix.
-                    BinOut.Write(En.getObject(i).getMaterial().getTexture());
-                }
-            }
-            finally
-            {
-                BinOut.Close();
-                fsOut.Close();
-            }
+        private void ToolStrFor_Click(object sender, EventArgs e)
+        {
+            if (d3d == null)
+                return;
+            d3d.setLightPosition(0, new Microsoft.DirectX.Vector3(d3d.getLight(0).XPosition, d3d.getLight(0).YPosition, d3d.getLight(0).ZPosition - 1));
+            d3d.Render(false);
         }
 
         /// <summary>
-        /// Turns off wireframe before switching to textured display, because the two cannot be
-        /// shown together.
+        /// The interval is read only when Play is pressed, so speed changes made during rotation
+        /// take effect on the next Play.
         /// </summary>
-        private void textureToolStripMenuItem_Click(object sender, EventArgs e)
+        private void ToolStrPlay_Click(object sender, EventArgs e)
         {
-            if (d3d != null && textureToolStripMenuItem.CheckState == CheckState.Unchecked)
-            {
-                d3d.setWireframe(false);
-                wireframeToolStripMenuItem1.CheckState = CheckState.Unchecked;
-                gouraudToolStripMenuItem.CheckState = CheckState.Unchecked;
-                textureToolStripMenuItem.CheckState = CheckState.Checked;
-                d3d.setTextureView();
-                d3d.update3DWindow();
-            }
+            rotationTimer.Interval = RotateSpeed;
+            rotationTimer.Enabled = true;
+        }
+
+        private void ToolStrStop_Click(object sender, EventArgs e)
+        {
+            rotationTimer.Enabled= false;
+        }
+
+        private void ToolStrPrgBar_Click(object sender, EventArgs e)
+        {
+
         }
     }
 }
