@@ -26,12 +26,12 @@ namespace _DEditor2
             this.gouraudPhongToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.xyzAxisToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.faceNormalsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.engineTypeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.d3dEngineToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.direct3DToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.wireframeToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.d3dWireframeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.gouraudToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.textureToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.utoDepthStencilToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.autoDepthStencilToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MnuFileAdd = new System.Windows.Forms.ToolStripMenuItem();
             this.MnuAddObj = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolStrSep1 = new System.Windows.Forms.ToolStripSeparator();
@@ -113,7 +113,7 @@ namespace _DEditor2
             this.MnuFileOpen,
             this.MnuSep3,
             this.engineToolStripMenuItem,
-            this.engineTypeToolStripMenuItem,
+            this.d3dEngineToolStripMenuItem,
             this.MnuFileAdd});
             this.FileConMenu.Name = "FileConMenu";
             this.FileConMenu.OwnerItem = this.ToolStrFile;
@@ -221,17 +221,17 @@ namespace _DEditor2
             this.faceNormalsToolStripMenuItem.Text = "Face Normals";
             this.faceNormalsToolStripMenuItem.Click += new System.EventHandler(this.faceNormalsToolStripMenuItem_Click);
             // 
-            // engineTypeToolStripMenuItem
+            // d3dEngineToolStripMenuItem
             // 
-            this.engineTypeToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.d3dEngineToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.direct3DToolStripMenuItem,
-            this.wireframeToolStripMenuItem1,
+            this.d3dWireframeToolStripMenuItem,
             this.gouraudToolStripMenuItem,
             this.textureToolStripMenuItem,
-            this.utoDepthStencilToolStripMenuItem});
-            this.engineTypeToolStripMenuItem.Name = "engineTypeToolStripMenuItem";
-            this.engineTypeToolStripMenuItem.Size = new System.Drawing.Size(173, 22);
-            this.engineTypeToolStripMenuItem.Text = "D3DEngine";
+            this.autoDepthStencilToolStripMenuItem});
+            this.d3dEngineToolStripMenuItem.Name = "d3dEngineToolStripMenuItem";
+            this.d3dEngineToolStripMenuItem.Size = new System.Drawing.Size(173, 22);
+            this.d3dEngineToolStripMenuItem.Text = "D3DEngine";
             // 
             // direct3DToolStripMenuItem
             // 
@@ -240,14 +240,14 @@ namespace _DEditor2
             this.direct3DToolStripMenuItem.Text = "Active";
             this.direct3DToolStripMenuItem.Click += new System.EventHandler(this.direct3DToolStripMenuItem_Click);
             // 
-            // wireframeToolStripMenuItem1
+            // d3dWireframeToolStripMenuItem
             // 
-            this.wireframeToolStripMenuItem1.Checked = true;
-            this.wireframeToolStripMenuItem1.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.wireframeToolStripMenuItem1.Name = "wireframeToolStripMenuItem1";
-            this.wireframeToolStripMenuItem1.Size = new System.Drawing.Size(168, 22);
-            this.wireframeToolStripMenuItem1.Text = "Wireframe";
-            this.wireframeToolStripMenuItem1.Click += new System.EventHandler(this.wireframeToolStripMenuItem1_Click);
+            this.d3dWireframeToolStripMenuItem.Checked = true;
+            this.d3dWireframeToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.d3dWireframeToolStripMenuItem.Name = "d3dWireframeToolStripMenuItem";
+            this.d3dWireframeToolStripMenuItem.Size = new System.Drawing.Size(168, 22);
+            this.d3dWireframeToolStripMenuItem.Text = "Wireframe";
+            this.d3dWireframeToolStripMenuItem.Click += new System.EventHandler(this.d3dWireframeToolStripMenuItem_Click);
             // 
             // gouraudToolStripMenuItem
             // 
@@ -263,11 +263,11 @@ namespace _DEditor2
             this.textureToolStripMenuItem.Text = "Texture";
             this.textureToolStripMenuItem.Click += new System.EventHandler(this.textureToolStripMenuItem_Click);
             // 
-            // utoDepthStencilToolStripMenuItem
+            // autoDepthStencilToolStripMenuItem
             // 
-            this.utoDepthStencilToolStripMenuItem.Name = "utoDepthStencilToolStripMenuItem";
-            this.utoDepthStencilToolStripMenuItem.Size = new System.Drawing.Size(168, 22);
-            this.utoDepthStencilToolStripMenuItem.Text = "AutoDepthStencil";
+            this.autoDepthStencilToolStripMenuItem.Name = "autoDepthStencilToolStripMenuItem";
+            this.autoDepthStencilToolStripMenuItem.Size = new System.Drawing.Size(168, 22);
+            this.autoDepthStencilToolStripMenuItem.Text = "AutoDepthStencil";
             // 
             // MnuFileAdd
             // 
@@ -576,15 +576,14 @@ namespace _DEditor2
         private System.Windows.Forms.ToolStripMenuItem xyzAxisToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem faceNormalsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem gouraudPhongToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem engineTypeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem d3dEngineToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem direct3DToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem softwareRenderToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem wireframeToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem d3dWireframeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem gouraudToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem utoDepthStencilToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem autoDepthStencilToolStripMenuItem;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private System.Windows.Forms.ToolStripMenuItem textureToolStripMenuItem;
-        private System.Windows.Forms.ToolStripButton toolStripButton1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.Panel MainWorkPanel;
     }

@@ -112,12 +112,12 @@ namespace _DEditor2
         /// Wireframe, flat and Texture form the Direct3D radio group. Clicking the item that is
         /// already checked, or any of them before Direct3D was first switched on, does nothing.
         /// </summary>
-        private void wireframeToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void d3dWireframeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (d3d != null && wireframeToolStripMenuItem1.CheckState == CheckState.Unchecked)
+            if (d3d != null && d3dWireframeToolStripMenuItem.CheckState == CheckState.Unchecked)
             {
                 d3d.setWireframe(true);
-                wireframeToolStripMenuItem1.CheckState = CheckState.Checked;
+                d3dWireframeToolStripMenuItem.CheckState = CheckState.Checked;
                 gouraudToolStripMenuItem.CheckState = CheckState.Unchecked;
                 textureToolStripMenuItem.CheckState = CheckState.Unchecked;
                 d3d.update3DWindow();
@@ -130,7 +130,7 @@ namespace _DEditor2
             {
                 d3d.setWireframe(false);
                 gouraudToolStripMenuItem.CheckState = CheckState.Checked;
-                wireframeToolStripMenuItem1.CheckState = CheckState.Unchecked;
+                d3dWireframeToolStripMenuItem.CheckState = CheckState.Unchecked;
                 textureToolStripMenuItem.CheckState = CheckState.Unchecked;
                 d3d.update3DWindow();
             }
@@ -295,7 +295,7 @@ namespace _DEditor2
             if (d3d != null && textureToolStripMenuItem.CheckState == CheckState.Unchecked)
             {
                 d3d.setWireframe(false);
-                wireframeToolStripMenuItem1.CheckState = CheckState.Unchecked;
+                d3dWireframeToolStripMenuItem.CheckState = CheckState.Unchecked;
                 gouraudToolStripMenuItem.CheckState = CheckState.Unchecked;
                 textureToolStripMenuItem.CheckState = CheckState.Checked;
                 d3d.setTextureView();

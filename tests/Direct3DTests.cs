@@ -56,7 +56,7 @@ namespace _DEditor2.Tests
             using (Bitmap texture = new Bitmap(2, 2))
                 texture.Save(image, ImageFormat.Png);
             En.getObject(1).getMaterial().setTexture(image);
-            string[] items = { "wireframeToolStripMenuItem1", "gouraudToolStripMenuItem", "textureToolStripMenuItem" };
+            string[] items = { "d3dWireframeToolStripMenuItem", "gouraudToolStripMenuItem", "textureToolStripMenuItem" };
             Click("direct3DToolStripMenuItem");
 
             foreach (string chosen in new[] { items[1], items[2], items[0], items[2] })
@@ -78,7 +78,7 @@ namespace _DEditor2.Tests
         {
             AddShapes("Würfel");
             // Before Direct3D is first switched on, the light buttons and Direct3D's shading items do nothing.
-            foreach (string item in new[] { "ToolStrRight", "ToolStrFor", "wireframeToolStripMenuItem1", "gouraudToolStripMenuItem", "textureToolStripMenuItem" })
+            foreach (string item in new[] { "ToolStrRight", "ToolStrFor", "d3dWireframeToolStripMenuItem", "gouraudToolStripMenuItem", "textureToolStripMenuItem" })
                 Click(item);
             Assert.Null(Form.getD3DEngine());
             Click("direct3DToolStripMenuItem");
