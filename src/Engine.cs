@@ -12,8 +12,8 @@ namespace _DEditor2
     public class Engine
     {
         private Form window, windowSide, windowOver;
-        private Graphics graph, graph1, graph2, buffer, buffer1, buffer2;
-        private Bitmap BackBuffer, BackBuffer1, BackBuffer2;
+        private Graphics graph, graphSide, graphOver, buffer, bufferSide, bufferOver;
+        private Bitmap BackBuffer, BackBufferSide, BackBufferOver;
         private ArrayList points, faces, obj, vertexNormals;
         private double angleX, angleY, angleZ;
         private short view;
@@ -21,7 +21,7 @@ namespace _DEditor2
         private short scale;
         private Pnt2D center;
         private bool flatshader, phongshader, wireframe, showaxis, shownormals;
-        private int numPoint;
+        private int pointToShow;
         private int actobject;
 
         public Engine(Form window)
@@ -41,8 +41,8 @@ namespace _DEditor2
             eye = new Camera(new Pnt(0, 20, 3), new Pnt(0, 5, 0));
             center = new Pnt2D(this.window.Width / 2, this.window.Height / 2);
             BackBuffer = new Bitmap(window.Width, window.Height);
-            BackBuffer1 = new Bitmap(window.Width, window.Height);
-            BackBuffer2 = new Bitmap(window.Width, window.Height);
+            BackBufferSide = new Bitmap(window.Width, window.Height);
+            BackBufferOver = new Bitmap(window.Width, window.Height);
         }
 
         public void Render(bool renderAll)
@@ -51,10 +51,10 @@ namespace _DEditor2
             buffer.Clear(Color.Black);
             if (renderAll)
             {
-                buffer1 = Graphics.FromImage(BackBuffer1);
-                buffer2 = Graphics.FromImage(BackBuffer2);
-                buffer1.Clear(Color.Black);
-                buffer2.Clear(Color.Black);
+                bufferSide = Graphics.FromImage(BackBufferSide);
+                bufferOver = Graphics.FromImage(BackBufferOver);
+                bufferSide.Clear(Color.Black);
+                bufferOver.Clear(Color.Black);
             }
 
             Math3D math = new Math3D();
@@ -89,15 +89,15 @@ namespace _DEditor2
                     pntA = getPointFromFace((int)((Objects)obj[i]).getFaces()[j], 1);
                     pntB = getPointFromFace((int)((Objects)obj[i]).getFaces()[j], 2);
                     pntC = getPointFromFace((int)((Objects)obj[i]).getFaces()[j], 3);
-                    Pnt pntA_p = new Pnt(pntA.getX(), 0, pntA.getZ());
-                    Pnt pntB_p = new Pnt(pntB.getX(), 0, pntB.getZ());
-                    Pnt pntC_p = new Pnt(pntC.getX(), 0, pntC.getZ());
-                    Pnt pntA_p1 = new Pnt(pntA.getX(), 0, pntA.getY());
+                    Pnt pntA_side = new Pnt(pntA.getX(), 0, pntA.getZ());
+                    Pnt pntB_side = new Pnt(pntB.getX(), 0, pntB.getZ());
+                    Pnt pntC_side = new Pnt(pntC.getX(), 0, pntC.getZ());
+                    Pnt pntA_over = new Pnt(pntA.getX(), 0, pntA.getY());
                     // Side and top views drop one axis by projecting (X,0,Z) and (X,0,Y) with the
                     // same camera, so each flat view is the mesh seen with height collapsed onto
                     // the ground plane.
-                    Pnt pntB_p1 = new Pnt(pntB.getX(), 0, pntB.getY());
-                    Pnt pntC_p1 = new Pnt(pntC.getX(), 0, pntC.getY());
+                    Pnt pntB_over = new Pnt(pntB.getX(), 0, pntB.getY());
+                    Pnt pntC_over = new Pnt(pntC.getX(), 0, pntC.getY());
 
                     // The untransformed copies above must be taken before this rotation, because
                     // the side and top views ignore the user's rotation angles.
@@ -151,45 +151,45 @@ namespace _DEditor2
                         if (i == actobject)
                             drawSimpleVertex(pnt2dA, pnt2dB, pnt2dC, Color.Red);
                     }
-                    // numPoint is compared with global point indices, so a marker appears once for
+                    // pointToShow is compared with global point indices, so a marker appears once for
                     // every visible or hidden face that uses that point.
-                    if (numPoint == getPointPos(((Objects)obj[i]).getFace(j), 1)) drawPoint(pnt2dA, Color.Green);
-                    if (numPoint == getPointPos(((Objects)obj[i]).getFace(j), 2)) drawPoint(pnt2dB, Color.Green);
-                    if (numPoint == getPointPos(((Objects)obj[i]).getFace(j), 3)) drawPoint(pnt2dC, Color.Green);
+                    if (pointToShow == getPointPos(((Objects)obj[i]).getFace(j), 1)) drawPoint(pnt2dA, Color.Green);
+                    if (pointToShow == getPointPos(((Objects)obj[i]).getFace(j), 2)) drawPoint(pnt2dB, Color.Green);
+                    if (pointToShow == getPointPos(((Objects)obj[i]).getFace(j), 3)) drawPoint(pnt2dC, Color.Green);
 
                     if (renderAll)
                     {
-                        pnt2dA = math.project(pntA_p, view, scale, center, eye);
-                        pnt2dB = math.project(pntB_p, view, scale, center, eye);
-                        pnt2dC = math.project(pntC_p, view, scale, center, eye);
+                        pnt2dA = math.project(pntA_side, view, scale, center, eye);
+                        pnt2dB = math.project(pntB_side, view, scale, center, eye);
+                        pnt2dC = math.project(pntC_side, view, scale, center, eye);
                         Point[] pts = new Point[3];
                         pts.SetValue(new Point((int)pnt2dA.getX(), (int)pnt2dA.getY()), 0);
                         pts.SetValue(new Point((int)pnt2dB.getX(), (int)pnt2dB.getY()), 1);
                         pts.SetValue(new Point((int)pnt2dC.getX(), (int)pnt2dC.getY()), 2);
-                        buffer1.DrawPolygon(Pens.Aqua, pts);
-                        pnt2dA = math.project(pntA_p1, view, scale, center, eye);
-                        pnt2dB = math.project(pntB_p1, view, scale, center, eye);
-                        pnt2dC = math.project(pntC_p1, view, scale, center, eye);
+                        bufferSide.DrawPolygon(Pens.Aqua, pts);
+                        pnt2dA = math.project(pntA_over, view, scale, center, eye);
+                        pnt2dB = math.project(pntB_over, view, scale, center, eye);
+                        pnt2dC = math.project(pntC_over, view, scale, center, eye);
                         pts = new Point[3];
                         pts.SetValue(new Point((int)pnt2dA.getX(), (int)pnt2dA.getY()), 0);
                         pts.SetValue(new Point((int)pnt2dB.getX(), (int)pnt2dB.getY()), 1);
                         pts.SetValue(new Point((int)pnt2dC.getX(), (int)pnt2dC.getY()), 2);
-                        buffer2.DrawPolygon(Pens.Aqua, pts);
+                        bufferOver.DrawPolygon(Pens.Aqua, pts);
                     }
                     if (shownormals) drawFaceNormals(pntA, pntB, pntC);
                 }
 
             }
-            // graph1 and graph2 are only assigned by setSideWindow and setOverWindow, so both must
+            // graphSide and graphOver are only assigned by setSideWindow and setOverWindow, so both must
             // be called before the first Render.
             graph.DrawImageUnscaled(BackBuffer, 0, 0);
-            graph1.DrawImageUnscaled(BackBuffer1, 0, 0);
-            graph2.DrawImageUnscaled(BackBuffer2, 0, 0);
+            graphSide.DrawImageUnscaled(BackBufferSide, 0, 0);
+            graphOver.DrawImageUnscaled(BackBufferOver, 0, 0);
             buffer.Dispose();
             if (renderAll)
             {
-                buffer1.Dispose();
-                buffer2.Dispose();
+                bufferSide.Dispose();
+                bufferOver.Dispose();
             }
         }
 
@@ -948,7 +948,7 @@ namespace _DEditor2
             BackBuffer = new Bitmap(w.Width, w.Height);
         }
         /// <summary>
-        /// BackBuffer1 keeps the size of the main window given to the constructor, not this
+        /// BackBufferSide keeps the size of the main window given to the constructor, not this
         /// window's size.
         /// </summary>
         public void setSideWindow(Form w)
@@ -957,7 +957,7 @@ namespace _DEditor2
             windowSide.Update();
             center.setX(w.Width / 2);
             center.setY(w.Height / 2);
-            graph1 = w.CreateGraphics();
+            graphSide = w.CreateGraphics();
         }
         public void setScale(short s)
         {
@@ -970,7 +970,7 @@ namespace _DEditor2
             windowOver.Update();
             center.setX(w.Width / 2);
             center.setY(w.Height / 2);
-            graph2 = w.CreateGraphics();
+            graphOver = w.CreateGraphics();
         }
 
         public void showNormal(bool value)
@@ -983,7 +983,7 @@ namespace _DEditor2
         }
         public void setPointToShow(int value)
         {
-            numPoint = value;
+            pointToShow = value;
         }
 
         public int getNumPoints()

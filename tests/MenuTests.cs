@@ -93,7 +93,7 @@ namespace _DEditor2.Tests
             Assert.Equal(new[] { 8, 12 }, new[] { added.getPStart(), added.getPEnd() });
             Face last = En.getFace((short)(int)added.getFaces()[3]);
             Assert.Equal(new[] { 9, 11, 10 }, new[] { last.getA(), last.getB(), last.getC() });
-            Assert.NotEmpty(Pixels(Get<Bitmap>(En, "BackBuffer2"), NotBlack));
+            Assert.NotEmpty(Pixels(Get<Bitmap>(En, "BackBufferOver"), NotBlack));
             Assert.False(En.LoadMeshFromFile(Path.Combine(Dir, "fehlt.txt")));
         }
 

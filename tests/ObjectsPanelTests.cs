@@ -33,7 +33,7 @@ namespace _DEditor2.Tests
                 Assert.Equal(new[] { (int)shape[1], (int)shape[2], 1 }, new[] { En.getNumPoints() - points, En.getNumFaces() - faces, En.CountObjects() - objects });
                 Assert.Equal(new[] { points, points + (int)shape[1] }, new[] { En.getObject(objects).getPStart(), En.getObject(objects).getPEnd() });
             }
-            foreach (string buffer in new[] { "BackBuffer", "BackBuffer1", "BackBuffer2" })
+            foreach (string buffer in new[] { "BackBuffer", "BackBufferSide", "BackBufferOver" })
                 Assert.True(Pixels(Get<Bitmap>(En, buffer), NotBlack).Count > 0, buffer);
         }
 

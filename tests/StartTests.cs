@@ -21,7 +21,7 @@ namespace _DEditor2.Tests
             Assert.Same(expected[0], Get<Form>(En, "window"));
             Assert.Same(expected[1], Get<Form>(En, "windowSide"));
             Assert.Same(expected[2], Get<Form>(En, "windowOver"));
-            foreach (string buffer in new[] { "BackBuffer", "BackBuffer1", "BackBuffer2" })
+            foreach (string buffer in new[] { "BackBuffer", "BackBufferSide", "BackBufferOver" })
                 Assert.True(Pixels(Get<Bitmap>(En, buffer), NotBlack).Count > 0, buffer);
         }
     }
