@@ -185,15 +185,15 @@ namespace _DEditor2
                     // (0,0),(1,1),(0,1) and odd faces get (0,0),(1,0),(1,1), so two consecutive
                     // triangles of a quad together cover the whole unit square. A vertex shared by
                     // several faces keeps the coordinates written by the last face that uses it.
-                    int apuesp = (i % 2);
+                    int parity = (i % 2);
 
-                    if (apuesp == 0)
+                    if (parity == 0)
                     {
                         vertices[p1].Tu = 0.0f; vertices[p1].Tv = 0.0f;
                         vertices[p2].Tu = 1.0f; vertices[p2].Tv = 1.0f;
                         vertices[p3].Tu = 0.0f; vertices[p3].Tv = 1.0f;
                     }
-                    if (apuesp == 1)
+                    if (parity == 1)
                     {
                         vertices[p1].Tu = 0.0f; vertices[p1].Tv = 0.0f;
                         vertices[p2].Tu = 1.0f; vertices[p2].Tv = 0.0f;

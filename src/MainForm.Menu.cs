@@ -166,8 +166,8 @@ namespace _DEditor2
             {
                 FileStream FSIN = new FileStream(FileAdress, FileMode.Open, FileAccess.Read);
                 BinIn = new BinaryReader(FSIN);
-                Int32 NumPoints = BinIn.ReadInt32();
-                for (int i = 0; i < NumPoints; i++)
+                Int32 Count = BinIn.ReadInt32();
+                for (int i = 0; i < Count; i++)
                 {
                     // Adds a zero point and then sets its coordinates through getPoint(i), which
                     // relies on the point landing at index i.
@@ -177,8 +177,8 @@ namespace _DEditor2
                     En.getPoint(i).setZ(BinIn.ReadDouble());
                 }
 
-                NumPoints = BinIn.ReadInt32();
-                for (int i = 0; i < NumPoints; i++)
+                Count = BinIn.ReadInt32();
+                for (int i = 0; i < Count; i++)
                 {
                     En.addFace(new Face(0, 0, 0));
                     En.getFace(i).setA(BinIn.ReadInt32());
@@ -186,8 +186,8 @@ namespace _DEditor2
                     En.getFace(i).setC(BinIn.ReadInt32());
                 }
 
-                NumPoints = BinIn.ReadInt32();
-                for (int i = 0; i < NumPoints; i++)
+                Count = BinIn.ReadInt32();
+                for (int i = 0; i < Count; i++)
                 {
                     En.createNewObject();
                     Int32 FaceCounter = BinIn.ReadInt32();

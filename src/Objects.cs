@@ -12,7 +12,7 @@ namespace _DEditor2
         /// <summary>
         /// Holds boxed int face indices; getFace unboxes them, so only ints may be added.
         /// </summary>
-        ArrayList objects; //objetos
+        ArrayList faces;
         /// <summary>
         /// Start of this object's vertex range; no check ties it to pend.
         /// </summary>
@@ -29,7 +29,7 @@ namespace _DEditor2
          */
         public Objects()
         {
-            objects = new ArrayList();
+            faces = new ArrayList();
             // Without a material the object defaults to black for all three material colors.
             mat = new Material(Color.Black, Color.Black, Color.Black);
         }
@@ -41,7 +41,7 @@ namespace _DEditor2
          */
         public Objects(Material m)
         {
-            objects = new ArrayList();
+            faces = new ArrayList();
             // Keeps the passed material itself; a null is stored as is.
             mat = m;
         }
@@ -53,7 +53,7 @@ namespace _DEditor2
         public ArrayList getFaces()
         {
             // Returns the live list, so changes by the caller alter this object's faces.
-            return objects;
+            return faces;
         }
 
         /**
@@ -64,7 +64,7 @@ namespace _DEditor2
         {
             // Throws when i is outside the list, and throws on cast if a non-int entry was placed
             // through getFaces.
-            return (int)objects[i];
+            return (int)faces[i];
         }
 
         /**
@@ -74,7 +74,7 @@ namespace _DEditor2
          */
         public void addFace(int value)
         {
-            objects.Add(value);
+            faces.Add(value);
         }
 
         /**

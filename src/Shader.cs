@@ -55,37 +55,37 @@ namespace _DEditor2
             double spclr = Math.Max(math.dotProduct(r, eye), 0.0);
 
             //3. Calculate Final Color
-            int color =
+            int red =
                 ambient.R + ((int)(dif * diffuse.R)) + ((int)Math.Pow(spclr, 0.9)) * specular.R ;
             // The specular power is truncated to an int before scaling, so it adds either 0 or a
             // whole multiple of 255.
-            int color2 = ambient.G + ((int)(dif * diffuse.G)) + ((int)Math.Pow(spclr, 0.9)) * specular.G;
-            int color3 =  ambient.B + ((int)(dif * diffuse.B)) + ((int)Math.Pow(spclr, 0.9)) * specular.B;
+            int green = ambient.G + ((int)(dif * diffuse.G)) + ((int)Math.Pow(spclr, 0.9)) * specular.G;
+            int blue =  ambient.B + ((int)(dif * diffuse.B)) + ((int)Math.Pow(spclr, 0.9)) * specular.B;
 
             // Sums can exceed 255 (brown diffuse plus white specular), and FromArgb throws outside
             // 0..255, so every channel is clamped.
-            if (color > 255)
-                color = 255;
+            if (red > 255)
+                red = 255;
 
-            if (color < 0)
-                color = 0;
-
-
-            if (color2 > 255)
-                color2 = 255;
-
-            if (color2 < 0)
-                color2 = 0;
+            if (red < 0)
+                red = 0;
 
 
-            if (color3 > 255)
-                color3 = 255;
+            if (green > 255)
+                green = 255;
 
-            if (color3 < 0)
-                color3 = 0;
+            if (green < 0)
+                green = 0;
 
 
-            clr = System.Drawing.Color.FromArgb(color, color2, color3);
+            if (blue > 255)
+                blue = 255;
+
+            if (blue < 0)
+                blue = 0;
+
+
+            clr = System.Drawing.Color.FromArgb(red, green, blue);
 
             return clr;
         }
