@@ -112,10 +112,6 @@ namespace _DEditor2
                     // vertex winding, so the back-face test below only works when faces are wound
                     // consistently.
                     Pnt norm = math.crossProduct(math.subtractVectors(pntA, pntB), math.subtractVectors(pntA, pntC));
-                    // These two cross products are computed and their results discarded; removing
-                    // them does not change what is drawn.
-                    math.crossProduct(math.subtractVectors(pntB, pntA), math.subtractVectors(pntB, pntC));
-                    math.crossProduct(math.subtractVectors(pntC, pntA), math.subtractVectors(pntC, pntB));
 
                     Color clr1 = Color.Black, clr2 = Color.Black, clr3 = Color.Black, clr0 = Color.Black;
 
@@ -335,7 +331,6 @@ namespace _DEditor2
             Color startPixel;
             int r, g, b1;
             int i;
-            Pnt2D lc = new Pnt2D(0, 0);
             // m1 > m2 means the a-b edge lies to the right of the a-c edge, which decides which
             // edge bounds each side of the span.
             if (m1 > m2)
@@ -349,9 +344,8 @@ namespace _DEditor2
                         dBluePerX = (clrB.B - clrA.B) / (plus2.getX() - plus1.getX());
                     }
                     else { dBluePerX = dGreenPerX = dRedPerX = 0; }
-                    lc.setX(plus1.getX());
                     startPixel = clrA;
-                    for (int j = (int)lc.getX(); j < plus2.getX(); j++)
+                    for (int j = (int)plus1.getX(); j < plus2.getX(); j++)
                     {
                         // Each pixel is a one-pixel diagonal line, drawn with a Pen of its own colour
                         // that is released at once.
@@ -390,9 +384,8 @@ namespace _DEditor2
                         dBluePerX = (clrB.B - clrA.B) / (plus2.getX() - plus1.getX());
                     }
                     else { dBluePerX = dGreenPerX = dRedPerX = 0; }
-                    lc.setX(plus1.getX());
                     startPixel = clrA;
-                    for (int j = (int)lc.getX(); j < plus2.getX(); j++)
+                    for (int j = (int)plus1.getX(); j < plus2.getX(); j++)
                     {
                         using (Pen pen = new Pen(startPixel))
                             buffer.DrawLine(pen, (float)j, (float)i, (float)(j + 1), (float)(i + 1));
@@ -424,9 +417,8 @@ namespace _DEditor2
                         dBluePerX = (clrB.B - clrA.B) / (plus2.getX() - plus1.getX());
                     }
                     else { dBluePerX = dGreenPerX = dRedPerX = 0; }
-                    lc.setX(plus1.getX());
                     startPixel = clrA;
-                    for (int j = (int)lc.getX(); j < plus2.getX(); j++)
+                    for (int j = (int)plus1.getX(); j < plus2.getX(); j++)
                     {
                         using (Pen pen = new Pen(startPixel))
                             buffer.DrawLine(pen, (float)j, (float)i, (float)(j + 1), (float)(i + 1));
@@ -460,9 +452,8 @@ namespace _DEditor2
                         dBluePerX = (clrB.B - clrA.B) / (plus2.getX() - plus1.getX());
                     }
                     else { dBluePerX = dGreenPerX = dRedPerX = 0; }
-                    lc.setX(plus1.getX());
                     startPixel = clrA;
-                    for (int j = (int)lc.getX(); j < plus2.getX(); j++)
+                    for (int j = (int)plus1.getX(); j < plus2.getX(); j++)
                     {
                         using (Pen pen = new Pen(startPixel))
                             buffer.DrawLine(pen, (float)j, (float)i, (float)(j + 1), (float)(i + 1));
@@ -753,7 +744,6 @@ namespace _DEditor2
         {
             createNewObject();
             getObject(obj.Count - 1).setPStart(points.Count);
-            double x, y;
             int k = 0;
             // pkt_hoch tracks the index of the newest point; it starts one below the first new
             // point so the first increment lands on it.
@@ -763,10 +753,9 @@ namespace _DEditor2
                 k++;
                 for (int j = -g; j <= g; j++)
                 {
-                    x = 0;
                     // The grid lies flat in the X-Y plane at height 0, with 2g+1 points per row
                     // spaced 3 units apart.
-                    points.Add(new Pnt(i * 3, j * 3, x));
+                    points.Add(new Pnt(i * 3, j * 3, 0));
                     pkt_hoch++;
                 }
                 // k reaches 2 from the second row on, so triangles are built between each row and

@@ -146,7 +146,7 @@ namespace _DEditor2
         }
 
         /// <summary>
-        /// Reads the .3de layout, which must match MnuFileSaveAs field for field:
+        /// Reads the .3de layout, which must match MnuFileSaveAs field for field.
         /// </summary>
         private void MnuFileOpen_Click(object sender, EventArgs e)
         {
@@ -156,7 +156,6 @@ namespace _DEditor2
                 renderScene();
                 return;
             }
-            String FileAdress = OpenFileDiag.FileName;
             // The scene is kept aside, so that a file that cannot be read leaves it as it was.
             ArrayList points = (ArrayList)En.getPointList().Clone(), faces = (ArrayList)En.getFaceList().Clone(), objects = (ArrayList)En.getObjectList().Clone();
             // The engine is emptied first so that index i below refers to the element just added.
@@ -164,7 +163,7 @@ namespace _DEditor2
             BinaryReader BinIn = null;
             try
             {
-                FileStream FSIN = new FileStream(FileAdress, FileMode.Open, FileAccess.Read);
+                FileStream FSIN = new FileStream(OpenFileDiag.FileName, FileMode.Open, FileAccess.Read);
                 BinIn = new BinaryReader(FSIN);
                 Int32 Count = BinIn.ReadInt32();
                 for (int i = 0; i < Count; i++)
@@ -238,8 +237,7 @@ namespace _DEditor2
         {
             if (saveFileDialog1.ShowDialog() != DialogResult.OK)
                 return;
-            String FileAdress = saveFileDialog1.FileName;
-            FileStream fsOut = new FileStream(FileAdress, FileMode.Create);
+            FileStream fsOut = new FileStream(saveFileDialog1.FileName, FileMode.Create);
             BinaryWriter BinOut = new BinaryWriter(fsOut);
             // Closed in finally, so that a failed write does not leave the file open.
             try

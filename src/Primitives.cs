@@ -74,8 +74,7 @@ namespace _DEditor2
 
                     // Y and Z are swapped here, so the sphere's poles lie along the Pnt's third
                     // axis.
-                    Pnt One = new Pnt(x, z, y);
-                    en.addPoint(One);
+                    en.addPoint(new Pnt(x, z, y));
 
                     thisX = System.Math.Cos(theta1) * System.Math.Cos(theta3);
                     thisY = System.Math.Sin(theta1);
@@ -85,8 +84,7 @@ namespace _DEditor2
                     y = cy + radius * thisY;
                     z = cz + radius * thisZ;
 
-                    Pnt Two = new Pnt(x, z, y);
-                    en.addPoint(Two);
+                    en.addPoint(new Pnt(x, z, y));
 
                     // pp tracks the next free point index; after two columns, pp-4..pp-1 are the
                     // previous and current column pairs.
@@ -132,23 +130,23 @@ namespace _DEditor2
             // pp is the index of the last cube point, the corner at the origin; all faces count
             // back from it.
             int pp = en.getNumPoints() - 1;
-            en.addFace(new Face((short)pp, (short)(pp - 2), (short)(pp - 1)));
-            en.addFace(new Face((short)pp, (short)(pp - 5), (short)(pp - 4)));
+            en.addFace(new Face(pp, pp - 2, pp - 1));
+            en.addFace(new Face(pp, pp - 5, pp - 4));
 
-            en.addFace(new Face((short)(pp - 1), (short)(pp - 2), (short)(pp - 3)));
-            en.addFace(new Face((short)(pp - 1), (short)(pp - 5), (short)(pp)));
+            en.addFace(new Face(pp - 1, pp - 2, pp - 3));
+            en.addFace(new Face(pp - 1, pp - 5, pp));
 
-            en.addFace(new Face((short)(pp - 2), (short)(pp - 6), (short)(pp - 3)));
-            en.addFace(new Face((short)(pp - 2), (short)(pp - 4), (short)(pp - 6)));
+            en.addFace(new Face(pp - 2, pp - 6, pp - 3));
+            en.addFace(new Face(pp - 2, pp - 4, pp - 6));
 
-            en.addFace(new Face((short)(pp - 3), (short)(pp - 6), (short)(pp - 7)));
-            en.addFace(new Face((short)(pp - 3), (short)(pp - 7), (short)(pp - 1)));
+            en.addFace(new Face(pp - 3, pp - 6, pp - 7));
+            en.addFace(new Face(pp - 3, pp - 7, pp - 1));
 
-            en.addFace(new Face((short)(pp - 4), (short)(pp - 5), (short)(pp - 6)));
-            en.addFace(new Face((short)(pp - 4), (short)(pp - 2), (short)(pp)));
+            en.addFace(new Face(pp - 4, pp - 5, pp - 6));
+            en.addFace(new Face(pp - 4, pp - 2, pp));
 
-            en.addFace(new Face((short)(pp - 5), (short)(pp - 7), (short)(pp - 6)));
-            en.addFace(new Face((short)(pp - 5), (short)(pp - 1), (short)(pp - 7)));
+            en.addFace(new Face(pp - 5, pp - 7, pp - 6));
+            en.addFace(new Face(pp - 5, pp - 1, pp - 7));
 
 
             // Registers exactly the 12 faces just added, oldest first; the count must match the
@@ -174,8 +172,8 @@ namespace _DEditor2
             // pp is the last added point; the wall is a single 5x5 square in the plane x=0 made of
             // two triangles.
             int pp = en.getNumPoints() - 1;
-            en.addFace(new Face((short)pp, (short)(pp - 2), (short)(pp - 1)));
-            en.addFace(new Face((short)(pp - 1), (short)(pp - 2), (short)(pp - 3)));
+            en.addFace(new Face(pp, pp - 2, pp - 1));
+            en.addFace(new Face(pp - 1, pp - 2, pp - 3));
            
 
             en.getObject(en.CountObjects() - 1).addFace(en.getNumFaces() - 1);
@@ -199,13 +197,13 @@ namespace _DEditor2
             // pp-5 the first base corner.
             int pp = en.getNumPoints();
 
-            en.addFace(new Face((short)(pp-5), (short)(pp-4), (short)(pp - 1)));
-            en.addFace(new Face((short)(pp-4), (short)(pp-2), (short)(pp - 1)));
-            en.addFace(new Face((short)(pp-2), (short)(pp-3), (short)(pp - 1)));
-            en.addFace(new Face((short)(pp-3), (short)(pp-5), (short)(pp - 1)));
+            en.addFace(new Face(pp-5, pp-4, pp - 1));
+            en.addFace(new Face(pp-4, pp-2, pp - 1));
+            en.addFace(new Face(pp-2, pp-3, pp - 1));
+            en.addFace(new Face(pp-3, pp-5, pp - 1));
             // The last two faces cover the square base.
-            en.addFace(new Face((short)(pp-3), (short)(pp-4), (short)(pp - 5)));
-            en.addFace(new Face((short)(pp-3), (short)(pp-2), (short)(pp - 4)));
+            en.addFace(new Face(pp-3, pp-4, pp - 5));
+            en.addFace(new Face(pp-3, pp-2, pp - 4));
             
             for (int i = 6; i >= 1; i--)
             {

@@ -38,10 +38,8 @@ namespace _DEditor2
         public System.Drawing.Color blinnPhongModel(Pnt n, Pnt eye, Pnt lgt)
         {
 
-            System.Drawing.Color clr;
-            Pnt l   = lgt;  
             Math3D math = new Math3D(); 
-            l       =  math.normalize(lgt);
+            Pnt l = math.normalize(lgt);
             System.Drawing.Color ambient = System.Drawing.Color.Black;
             System.Drawing.Color diffuse = System.Drawing.Color.Brown;
             System.Drawing.Color specular = System.Drawing.Color.White;
@@ -85,9 +83,7 @@ namespace _DEditor2
                 blue = 0;
 
 
-            clr = System.Drawing.Color.FromArgb(red, green, blue);
-
-            return clr;
+            return System.Drawing.Color.FromArgb(red, green, blue);
         }
 
 

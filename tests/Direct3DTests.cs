@@ -33,7 +33,7 @@ namespace _DEditor2.Tests
             CustomVertex.PositionNormalTextured[] vertices = (CustomVertex.PositionNormalTextured[])Device.StreamSource.Data;
             Assert.Equal(12, vertices.Length);
             Assert.Equal(CustomVertex.PositionNormalTextured.Format, Device.StreamSource.Format);
-            for (short i = 0; i < 12; i++)
+            for (int i = 0; i < 12; i++)
                 Assert.Equal(new[] { En.getPoint(i).getX(), En.getPoint(i).getZ(), En.getPoint(i).getY() },
                     new double[] { vertices[i].Position.X, vertices[i].Position.Y, vertices[i].Position.Z });
             Assert.Equal(new[] { 12, 2 }, Device.DrawCalls.Select(d => d.PrimitiveCount));

@@ -16,9 +16,9 @@ namespace _DEditor2.Tests
         private string Scene()
         {
             StringBuilder text = new StringBuilder();
-            for (short i = 0; i < En.getNumPoints(); i++)
+            for (int i = 0; i < En.getNumPoints(); i++)
                 text.AppendFormat("p {0} {1} {2}\n", En.getPoint(i).getX(), En.getPoint(i).getY(), En.getPoint(i).getZ());
-            for (short i = 0; i < En.getNumFaces(); i++)
+            for (int i = 0; i < En.getNumFaces(); i++)
                 text.AppendFormat("f {0} {1} {2}\n", En.getFace(i).getA(), En.getFace(i).getB(), En.getFace(i).getC());
             for (int i = 0; i < En.CountObjects(); i++)
             {
@@ -91,7 +91,7 @@ namespace _DEditor2.Tests
             Assert.Equal(8.0, En.getPoint(11).getZ());
             Objects added = En.getObject(En.CountObjects() - 1);
             Assert.Equal(new[] { 8, 12 }, new[] { added.getPStart(), added.getPEnd() });
-            Face last = En.getFace((short)(int)added.getFaces()[3]);
+            Face last = En.getFace(added.getFace(3));
             Assert.Equal(new[] { 9, 11, 10 }, new[] { last.getA(), last.getB(), last.getC() });
             Assert.NotEmpty(Pixels(Get<Bitmap>(En, "BackBufferOver"), NotBlack));
             Assert.False(En.LoadMeshFromFile(Path.Combine(Dir, "fehlt.txt")));
