@@ -34,7 +34,7 @@ namespace _DEditor2
             en.getObject(en.CountObjects() - 1).setPStart(en.getNumPoints());
 
             int i, j;
-            // Face indices are shorts, so point counts beyond 32767 wrap and produce wrong faces.
+            // pp is a short, so point counts beyond 32767 wrap and produce wrong faces.
             short pp = (short)en.getNumPoints();
             short toAdd = 0;
             if (radius < 0)
